@@ -1,0 +1,52 @@
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>A game started through the host, played with the host's own commands.</summary>
+public class Play
+{
+	public readonly Host Host;
+
+	public Play(params string[] args)
+	{
+		Host = new Host(args, TextWriter.Null);
+	}
+
+	public string Do(params string[] lines)
+	{
+		string printed = string.Empty;
+		foreach (string line in lines)
+			printed += Host.Do(line);
+		return printed;
+	}
+
+	/// <summary>Clicks the centre of the first control on screen whose line contains the text.</summary>
+	public string Click(string text)
+	{
+		GuiRecord r = GUI.records.First(c => c.ToString().Contains(text));
+		return Do("click " + (int)(r.rect.x + r.rect.width / 2) + " " + (int)(r.rect.y + r.rect.height / 2), "frames 1");
+	}
+
+	public bool Shows(string text)
+	{
+		return GUI.records.Any(c => c.ToString().Contains(text));
+	}
+
+	public static T Find<T>(string name) where T : Component
+	{
+		return GameObject.Find(name).GetComponent<T>();
+	}
+
+	/// <summary>Picks English and starts a new game.</summary>
+	public static Play NewGame(params string[] args)
+	{
+		Play p = new Play(args);
+		p.Click("English");
+		p.Click("New Game");
+		p.Do("frames 2");
+		return p;
+	}
+}
