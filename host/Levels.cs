@@ -111,7 +111,7 @@ public static class Levels
 		Engine.Prefab("Log", () =>
 		{
 			GameObject go = Obj("Log", Vector3.zero, "CanGet", null);
-			Box(go, new Vector3(3f, 2f, 3f), true);
+			Box(go, new Vector3(3f, 1f, 3f), true);
 			GetItem item = Add<GetItem>(go);
 			item.ItemName = "Wood";
 			item.howmanyhave = 3;
@@ -415,18 +415,20 @@ public static class Levels
 		radar.arrow = Tex("Arrow");
 		radar.distanceAbove = 2f;
 
-		GameObject tree = Obj("Tree", new Vector3(0f, 5f, 5f), "Tree", null);
+		GameObject tree = Obj("Tree", new Vector3(0f, 0f, 2.5f), "Tree", null);
 		Tree t = Add<Tree>(tree);
-		t.col1 = Box(tree, new Vector3(1f, 10f, 1f), false);
-		GameObject stump = Obj("Stump", new Vector3(0f, 0.5f, 5f), "Untagged", tree.transform);
+		BoxCollider trunk = Box(tree, new Vector3(1f, 10f, 1f), false);
+		trunk.center = new Vector3(0f, 5f, 0f);
+		t.col1 = trunk;
+		GameObject stump = Obj("Stump", new Vector3(0f, 0.5f, 2.5f), "Untagged", tree.transform);
 		t.col2 = Box(stump, new Vector3(1f, 1f, 1f), false);
 		t.col2.enabled = false;
-		t.Disable = Obj("Crown", new Vector3(0f, 8f, 5f), "Untagged", tree.transform);
+		t.Disable = Obj("Crown", new Vector3(0f, 8f, 2.5f), "Untagged", tree.transform);
 		t.Log = 5;
 		t.TreeSpawn = Engine.FindPrefab("Log");
 
-		GameObject rock = Obj("Stone", new Vector3(5f, 1f, 0f), "Stone", null);
-		Box(rock, new Vector3(2f, 2f, 2f), false);
+		GameObject rock = Obj("Stone", new Vector3(4f, 1.5f, 0f), "Stone", null);
+		Box(rock, new Vector3(3f, 3f, 3f), false);
 		Stone stone = Add<Stone>(rock);
 		stone.StoneHave = 5;
 		stone.CoalHave = 5;
@@ -434,15 +436,15 @@ public static class Levels
 
 		foreach (string item in new[] { "Wood", "Stone" })
 		{
-			GameObject pile = Obj(item + "Pile", new Vector3(item == "Wood" ? -3f : 3f, 1f, -3f), "CanGet", null);
-			Box(pile, new Vector3(3f, 2f, 3f), true);
+			GameObject pile = Obj(item + "Pile", new Vector3(item == "Wood" ? -3f : 3f, 0.5f, -3f), "CanGet", null);
+			Box(pile, new Vector3(3f, 1f, 3f), true);
 			GetItem get = Add<GetItem>(pile);
 			get.ItemName = item;
 			get.howmanyhave = 3;
 		}
 
 		GameObject monster = Obj("Monster", new Vector3(0f, 1f, -14f), "Monster", null);
-		Box(monster, new Vector3(1f, 1f, 2f), false);
+		Box(monster, new Vector3(1.5f, 2f, 2f), false);
 		monster.AddComponent<Rigidbody>().isKinematic = true;
 		monster.AddComponent<AudioSource>();
 		Clips(monster, "walk", 1f, "idle", 1f, "attack", 0.5f, "death", 1.5f);
@@ -457,7 +459,7 @@ public static class Levels
 		ai.doattack = Sound("Bark");
 		ai.deaths = Sound("MonsterDeath");
 
-		GameObject trap = Object.Instantiate(Engine.FindPrefab("Trap1"), new Vector3(-8f, 0.5f, 8f), Quaternion.identity) as GameObject;
+		GameObject trap = Object.Instantiate(Engine.FindPrefab("Trap1"), new Vector3(8f, 0.5f, -14f), Quaternion.identity) as GameObject;
 		trap.name = "Trap1";
 
 		GameObject water = Obj("Water", new Vector3(20f, 0f, 0f), "Water", null);

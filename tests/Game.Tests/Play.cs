@@ -40,6 +40,30 @@ public class Play
 		return GameObject.Find(name).GetComponent<T>();
 	}
 
+	public static Inventory Inv
+	{
+		get { return GameObject.FindGameObjectWithTag("Player").GetComponent<Inventory>(); }
+	}
+
+	/// <summary>The centre of backpack slot n (0 to 24; 0 to 4 are the hotbar), in GUI coordinates.</summary>
+	public static string Slot(int n)
+	{
+		float[] rows = { 1f, 2.25f, 3.5f, 4.75f, 6f };
+		return (1280 / 25 * (8 + 3 * (n % 5)) + 64) + " " + (int)(720 - 108 * rows[n / 5] + 54);
+	}
+
+	/// <summary>Presses the attack button once, then lets the swing end.</summary>
+	public void Attack()
+	{
+		Do("click 1180 420", "wait 1.2");
+	}
+
+	/// <summary>Turns the camera by dragging a finger across the right half of the screen.</summary>
+	public void Turn(int degrees)
+	{
+		Do("drag 700 360 " + (700 + degrees * 25 / 12) + " 360 0.5", "release");
+	}
+
 	/// <summary>Picks English and starts a new game.</summary>
 	public static Play NewGame(params string[] args)
 	{
