@@ -218,7 +218,10 @@ public class AI : MonoBehaviour {
 			if(death && Timer < time)
 			{
 				Network.Destroy (gameObject);
-				inv.View.RPC ("AddMeatMP", RPCMode.AllBuffered, UnityEngine.Random.Range(0,3));
+				if(!NotAddMeat)
+				{
+				inv.View.RPC ("AddMeatMP", RPCMode.AllBuffered, UnityEngine.Random.Range(1,3));
+				}
 			}
 			
 			

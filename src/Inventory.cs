@@ -1754,7 +1754,7 @@ public class Inventory : MonoBehaviour {
 									Hunger+=40;
 										if(Items[InvNum2].howmany==0){
 											inv1="Inv";
-											inv2="Crafting";
+											inv2="Craft";
 										}
 									}
 								}
@@ -1995,7 +1995,7 @@ public class Inventory : MonoBehaviour {
 								} else if (!Items [i].loock) {
 
 										Items [i].loock = true;
-										Items [i].howmany = HMC;
+										Items [i].howmany = 1;
 										Items [i].canhowmany = curCraft.canhowmany;
 										Items [i].Text = curCraft.Img;
 										Items [i].canGetDamage = curCraft.canGetDamage;

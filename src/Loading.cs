@@ -110,7 +110,7 @@ public class Loading : MonoBehaviour
 	{
 		//не выполняем требования инвентаря
 		inv.loading = true;
-		string path = Application.persistentDataPath+ "Data/Save/Save.KS";
+		string path = Application.persistentDataPath+ "/Data/Save/Save.KS";
 		//чтения
 		StreamReader reader = new StreamReader(path); 
 		if(reader!= null)
@@ -217,7 +217,7 @@ public class Loading : MonoBehaviour
 						inv.Items[i].Text = inv.Form[1].Crafts[0].Img;
 					}
 					//стена из дерева
-					else if(inv.Items[i].Active == "Wall1")
+					else if(inv.Items[i].Active == "Wall")
 					{
 						inv.Items[i].Text = inv.Form[1].Crafts[1].Img;
 					}
@@ -227,7 +227,7 @@ public class Loading : MonoBehaviour
 						inv.Items[i].Text = inv.Form[1].Crafts[2].Img;
 					}
 					//трап
-					else if(inv.Items[i].Active == "Trap1")
+					else if(inv.Items[i].Active == "Trap")
 					{
 						inv.Items[i].Text = inv.Form[1].Crafts[3].Img;
 					}

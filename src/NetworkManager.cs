@@ -146,13 +146,9 @@ public class NetworkManager : MonoBehaviour
     }
     
     private ToNet TN;
-    /// <summary>
-    /// At this point lang is still its default, because PlayerPrefs is only read further down. None
-    /// of the branches in the first chain can match yet, so testStatus keeps its initial empty
-    /// value.
-    /// </summary>
     private void Awake()
     {
+        lang = PlayerPrefs.GetString("Lang");
         if (lang == "English")
         {
             testStatus = "Testing network connection capabilities.";
@@ -207,7 +203,6 @@ public class NetworkManager : MonoBehaviour
         // Keeps name in sync with username so Update only writes to PlayerPrefs once the name
         // field has actually been edited.
         name = username;
-        lang = PlayerPrefs.GetString("Lang");
         serverName = username + "'s server";
 
 		// GetInt returns 0 when no "Input" key is stored, so the value stays 0 if the key is
@@ -1082,9 +1077,7 @@ public class NetworkManager : MonoBehaviour
                     scrollPosition = GUILayout.BeginScrollView(scrollPosition, GUILayout.Width(ServerL.width - 20));
                     for (int i = 0; i < hostList.Length; i++)
                     {
-                        // Joining is ignored while the username is empty. Also, the button shows
-                        // the registered game type name, not the server name passed to
-                        // RegisterHost.
+                        // Joining is ignored while the username is empty.
                         if (GUILayout.Button(hostList[i].gameName + " | " + hostList[i].connectedPlayers + "/" + hostList[i].playerLimit + " players", GUILayout.Width(ServerL.width - 50), GUILayout.Height(List.height)) && username != string.Empty)
                         {
                             JoinServer(hostList[i]);
@@ -1097,14 +1090,12 @@ public class NetworkManager : MonoBehaviour
         }
     }
     /// <summary>
-    /// Each call only polls the test. The local timer is set again on every call, so the 10-second
-    /// wait in the PublicIPPortBlocked branch compares against a value that does not last between
-    /// calls.
+    /// Each call only polls the test. The 10-second wait in the PublicIPPortBlocked branch keeps its
+    /// end time in the timer field, so it lasts between calls.
     /// </summary>
     private void TestConnection() // NAT Test
     {
         // Start/Poll the connection test, report the results in a label
-        float timer = Time.time;
         connectionTestResult = Network.TestConnection();
         switch (connectionTestResult)
         {
@@ -1332,6 +1323,14 @@ public class NetworkManager : MonoBehaviour
 				{
 					testMessage = "Restricted connessione NAT. Non puòTutti i tipi di server NAT Accedi. Quando si avvia il server,Non tutti saranno in grado di connettersi a te.";
 				}
+                else if (lang == "Korean")
+                {
+                    testMessage = "NAT 연결을 제한. 수 없습니다당신은, 서버를 시작하면 NAT 서버의 모든 유형 인치 로그인 모든 당신에 연결할 수 있습니다.";
+                }
+                else if (lang == "Japan")
+                {
+                    testMessage = "NAT接続を制限した。することはできませんあなたは、サーバーを起動すると、NATサーバのすべての種類はインチログインすべてのあなたに接続できるようにするわけではありません。";
+                }
                 useNat = true;
                 doneTesting = true;
                 break;

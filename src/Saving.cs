@@ -24,11 +24,9 @@ public class Saving : MonoBehaviour {
 	public GameObject[] StoneWall;
 	public GameObject[] Roof;
 	void Start () {
-		// persistentDataPath is joined without a separator, so "Data/Save" ends up appended to the
-		// last folder name rather than nested inside it.
-		if(!Directory.Exists(Application.persistentDataPath+"Data/Save"))
-			Directory.CreateDirectory(Application.persistentDataPath+"Data/Save");
-		filename=Application.persistentDataPath+"Data/Save/Save.KS";
+		if(!Directory.Exists(Application.persistentDataPath+"/Data/Save"))
+			Directory.CreateDirectory(Application.persistentDataPath+"/Data/Save");
+		filename=Application.persistentDataPath+"/Data/Save/Save.KS";
 		}
 		
 		void Update () {
@@ -60,11 +58,11 @@ public class Saving : MonoBehaviour {
 		writer.WriteLine(Player.transform.position.x);
 		writer.WriteLine(Player.transform.position.y);
 		writer.WriteLine(Player.transform.position.z);
-		// Only x, y and z of the player's quaternion are written, unlike the structures below,
-		// which also write w.
-		writer.WriteLine(Player.transform.rotation.x);
-		writer.WriteLine(Player.transform.rotation.y);
-		writer.WriteLine(Player.transform.rotation.z);
+		// The player's facing is written as three Euler angles, unlike the structures below, which
+		// write the four quaternion components.
+		writer.WriteLine(Player.transform.eulerAngles.x);
+		writer.WriteLine(Player.transform.eulerAngles.y);
+		writer.WriteLine(Player.transform.eulerAngles.z);
 		//stats
 		writer.WriteLine(inv.Heath);
 		writer.WriteLine(inv.Radiation);

@@ -41,9 +41,7 @@ public class TrapDamage : MonoBehaviour {
 		else if(collision.tag=="Monster")
 		{
 			if(mp==false) {
-			// For monsters the animation is taken from this object, not the parent as in the
-			// player branch.
-			GetComponent<Animation>().CrossFade(animName);
+			transform.parent.GetComponent<Animation>().CrossFade(animName);
 			// Casting each step's damage to int truncates it; at 30 per second and a 0.02 s step
 			// the value is 0.6, which becomes 0.
 			collision.GetComponent<AI>().mhp-=(int)(dmg*Time.deltaTime);

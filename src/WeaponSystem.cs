@@ -258,9 +258,7 @@ public class WeaponSystem : MonoBehaviour
                 {
                     if (Physics.Raycast(cam.position, cam.forward, out hit, 200f))
                     {
-                        // In this BasicFire branch the green/red choice runs before HitDist is
-                        // refreshed. It therefore reflects the previous frame's distance, while
-                        // the placement check below uses the fresh one.
+                        HitDist = (transform.position - hit.point).sqrMagnitude;
                         if (HitDist > MaxDist)
                         {
                             BasicFire.SetActive(false);
@@ -1210,7 +1208,7 @@ public class WeaponSystem : MonoBehaviour
                     IronHammer.SetActive(false);
                     Torch.SetActive(false);
                 }
-                else if (item.Active == "IronHammer")
+                else if (item.Active == "IronHummer")
                 {
                     StoneAxe.SetActive(false);
                     IronAxe.SetActive(false);
@@ -1462,7 +1460,7 @@ public class WeaponSystem : MonoBehaviour
                 if (Input.GetMouseButtonDown(1) && HitDist < MaxDist)
                 {
                     if (Network.isServer)
-                        Network.Instantiate(BArrowSpawn, BArrowTransform.transform.position, BArrow.transform.rotation, 0);
+                        Network.Instantiate(BArrowSpawn, BArrowTransform.transform.position, BArrowTransform.transform.rotation, 0);
                     else
                         View.RPC("Spawn", RPCMode.Server, 10);
                     BArrow.SetActive(false);
@@ -2312,7 +2310,7 @@ public class WeaponSystem : MonoBehaviour
                 StoneHammer.SetActive(true);
                 IronHammer.SetActive(false);
             }
-            else if (item.Active == "IronHammer")
+            else if (item.Active == "IronHummer")
             {
                 StoneAxe.SetActive(false);
                 IronAxe.SetActive(false);
@@ -2429,6 +2427,7 @@ public class WeaponSystem : MonoBehaviour
                     // Player hits are always sent by RPC, even outside a network game. The extra
                     // collider check keeps the attacker from damaging itself.
                     hit.collider.GetComponent<NetworkView>().RPC("DamagE", RPCMode.AllBuffered, item.HPDamage);
+                    Network.Instantiate(BloodP, contact, rotation,0);
                 }
             }
             else if (AttackType == "Pick")
@@ -2641,7 +2640,7 @@ public class WeaponSystem : MonoBehaviour
             IronHammer.SetActive(false);
             Torch.SetActive(false);
         }
-        else if (ItemName == "IronHammer")
+        else if (ItemName == "IronHummer")
         {
             StoneAxe.SetActive(false);
             IronAxe.SetActive(false);
