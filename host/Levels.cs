@@ -459,7 +459,7 @@ public static class Levels
 		ai.doattack = Sound("Bark");
 		ai.deaths = Sound("MonsterDeath");
 
-		GameObject trap = Object.Instantiate(Engine.FindPrefab("Trap1"), new Vector3(8f, 0.5f, -14f), Quaternion.identity) as GameObject;
+		GameObject trap = Object.Instantiate(Engine.FindPrefab("Trap1"), new Vector3(-8f, 0.5f, 8f), Quaternion.identity) as GameObject;
 		trap.name = "Trap1";
 
 		GameObject water = Obj("Water", new Vector3(20f, 0f, 0f), "Water", null);

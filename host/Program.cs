@@ -9,7 +9,7 @@ using UnityEngine;
 
 public class Host
 {
-	const string Usage = "commands: wait SECONDS | frames N | click X Y | rclick X Y | key NAME | hold NAME SECONDS | touch X Y | drag X1 Y1 X2 Y2 SECONDS | release | scroll D | type TEXT | screen | world | quit";
+	const string Usage = "commands: wait SECONDS | frames N | click X Y | rclick X Y | key NAME | hold NAME[+NAME] SECONDS | touch X Y | drag X1 Y1 X2 Y2 SECONDS | release | scroll D | type TEXT | screen | world | quit";
 	readonly TextWriter output;
 	int nextFinger;
 
@@ -123,10 +123,10 @@ public class Host
 				Frames(1);
 				break;
 			case "hold":
-				KeyCode key = (KeyCode)Enum.Parse(typeof(KeyCode), w[1], true);
-				Input.holdKeys.Add(key);
+				foreach (string name in w[1].Split('+'))
+					Input.holdKeys.Add((KeyCode)Enum.Parse(typeof(KeyCode), name, true));
 				Frames(Seconds(w[2]));
-				Input.holdKeys.Remove(key);
+				Input.holdKeys.Clear();
 				Frames(1);
 				break;
 			case "touch":

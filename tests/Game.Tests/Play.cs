@@ -61,7 +61,8 @@ public class Play
 	/// <summary>Turns the camera by dragging a finger across the right half of the screen.</summary>
 	public void Turn(int degrees)
 	{
-		Do("drag 700 360 " + (700 + degrees * 25 / 12) + " 360 0.5", "release");
+		int from = degrees > 0 ? 700 : 1200;
+		Do("drag " + from + " 360 " + (from + degrees * 25 / 12) + " 360 0.5", "release");
 	}
 
 	/// <summary>Picks English and starts a new game.</summary>
