@@ -1,0 +1,139 @@
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class SaveTests
+{
+	static string Folder()
+	{
+		string dir = Path.Combine(Path.GetTempPath(), "save-test-" + System.Guid.NewGuid().ToString("N"));
+		Directory.CreateDirectory(dir);
+		return dir;
+	}
+
+	[Fact]
+	public void SaveThenLoadGivesBackPlayerStatsInventoryAndStructures()
+	{
+		string dir = Folder();
+		Play p = BuildingTests.WithBuilding(new[] { "--data", dir }, "click 222 315");
+		p.Do("rclick 640 360", "frames 1");
+		Play.Inv.AddIron(2);
+		p.Do("hold D 0.4", "wait 1");
+		Play.Inv.Hunger = 50;
+		p.Do("click 1237 42", "frames 1");
+		p.Click("Save Game");
+		Assert.True(File.Exists(Path.Combine(dir, "Data", "Save", "Save.KS")));
+		p.Click("Resume");
+		p.Do("hold W 0.4");
+		Play.Inv.AddWood(5);
+		p.Do("click 1237 42", "frames 1");
+		p.Click("Load game");
+		p.Do("frames 2");
+		Transform player = GameObject.FindGameObjectWithTag("Player").transform;
+		Assert.InRange(player.position.x, 1.9f, 2.1f);
+		Assert.InRange(player.position.z, -0.1f, 0.1f);
+		Assert.InRange(player.eulerAngles.y, 89f, 91f);
+		Assert.InRange(Play.Inv.Hunger, 49.9f, 50f);
+		Item wall = Play.Inv.Items.First(i => i.Active == "Wall");
+		Assert.Equal(1, wall.howmany);
+		Assert.Equal("WallImg", wall.Text.name);
+		Assert.Equal(2, Play.Inv.Items.First(i => i.Active == "Iron").howmany);
+		Assert.Single(GameObject.FindGameObjectsWithTag("Wall1"));
+	}
+
+	[Fact]
+	public void ALoadedTrapKeepsItsIconAndCanBePlaced()
+	{
+		string dir = Folder();
+		Play p = Play.NewGame("--data", dir);
+		Play.Inv.AddWood(2);
+		Play.Inv.AddIron(2);
+		p.Do("key I", "click 108 54", "frames 1", "click 222 567");
+		p.Click("Craft");
+		p.Do("wait 5");
+		p.Click("Take");
+		p.Do("key I", "click 1237 42", "frames 1");
+		p.Click("Save Game");
+		p.Click("Load game");
+		p.Do("frames 2", "click " + Play.Slot(0), "wait 1");
+		Assert.Equal("TrapImg", Play.Inv.Items[0].Text.name);
+		Assert.True(GameObject.Find("TrapPreview"));
+	}
+}
+
+public class PauseTests
+{
+	[Fact]
+	public void ThePauseMenuResumesOpensOptionsAndGoesToTheMainMenu()
+	{
+		Play p = Play.NewGame();
+		p.Do("click 1237 42", "frames 1");
+		Assert.True(p.Shows("Resume"));
+		p.Click("Options");
+		Assert.True(p.Shows("Close"));
+		p.Click("Close");
+		p.Do("click 1237 42", "frames 1");
+		p.Click("Resume");
+		Assert.Equal("Game", Play.Inv.Menu);
+		p.Do("click 1237 42", "frames 1");
+		p.Click("Menu");
+		p.Do("frames 1");
+		Assert.Equal("Menu", Application.loadedLevelName);
+		Assert.True(p.Shows("New Game"));
+	}
+
+	[Fact]
+	public void ExitInThePauseMenuEndsTheGame()
+	{
+		Play p = Play.NewGame();
+		p.Do("click 1237 42", "frames 1");
+		p.Click("Exit");
+		Assert.True(Engine.quit);
+	}
+
+	[Fact]
+	public void EveryTextFollowsTheChosenLanguage()
+	{
+		Play p = new Play();
+		p.Click("Russian");
+		p.Click("Новая игра");
+		p.Do("frames 2", "click 1237 42", "frames 1");
+		Assert.True(p.Shows("Продолжить"));
+		p.Click("Продолжить");
+		p.Do("key I", "click 222 243");
+		Assert.True(p.Shows("Создать"));
+		Assert.True(p.Shows("Каменный топор"));
+	}
+}
+
+public class SceneTests
+{
+	[Fact]
+	public void ForestMusicMonsterSoundAndTheRadarArrow()
+	{
+		Play p = Play.NewGame();
+		p.Do("wait 2");
+		string world = p.Do("world");
+		Assert.Contains("Music [Untagged] (0.0, 1.0, 0.0) playing:ForestMusic", world);
+		Assert.Contains("EnemySound [Untagged] (0.0, 1.0, 0.0) playing:MonsterSound", world);
+		GuiRecord arrow = GUI.records.Single(r => r.text == "[Arrow]");
+		Assert.InRange(arrow.rect.x, 600f, 680f);
+		Assert.InRange(arrow.rect.y, 0f, 360f);
+	}
+
+	[Fact]
+	public void TheCameraOrbitsWithADragAndZoomsWithTheWheelAndAPinch()
+	{
+		Play p = Play.NewGame();
+		MouseOrbit orbit = Play.Find<MouseOrbit>("Main Camera");
+		p.Turn(90);
+		Assert.InRange(orbit.x, 85f, 95f);
+		p.Do("scroll -1", "frames 1");
+		Assert.Equal(10f, orbit.distance);
+		p.Do("touch 900 360", "drag 1000 360 1200 360 0.5");
+		float pinched = orbit.distance;
+		p.Do("release");
+		Assert.True(pinched > 10f);
+	}
+}
