@@ -88,7 +88,7 @@ public class CombatTests
 	}
 
 	[Fact]
-	public void TheIronHammerShowsItsModelAndHitsHarder()
+	public void TheIronHammerShowsItsModelInTheHand()
 	{
 		Play p = Play.NewGame();
 		Play.Inv.AddWood(2);

@@ -65,6 +65,21 @@ public class SaveTests
 public class PauseTests
 {
 	[Fact]
+	public void LoadGameInTheMainMenuRestoresTheSave()
+	{
+		string dir = Path.Combine(Path.GetTempPath(), "save-test-" + System.Guid.NewGuid().ToString("N"));
+		Play p = Play.NewGame("--data", dir);
+		p.Do("hold D 0.4");
+		p.Do("click 1237 42", "frames 1");
+		p.Click("Save Game");
+		p.Click("Menu");
+		p.Click("Load game");
+		p.Do("frames 2");
+		Assert.Equal("The World", Application.loadedLevelName);
+		Assert.InRange(GameObject.FindGameObjectWithTag("Player").transform.position.x, 1.9f, 2.1f);
+	}
+
+	[Fact]
 	public void ThePauseMenuResumesOpensOptionsAndGoesToTheMainMenu()
 	{
 		Play p = Play.NewGame();

@@ -70,4 +70,15 @@ public class VitalsTests
 		Assert.True(model.IsPlaying("run"));
 		Input.holdKeys.Clear();
 	}
+
+	[Fact]
+	public void OnMobileTheJoystickWalksAndRunsWhenPushedFully()
+	{
+		Play p = Play.NewGame("--mobile");
+		Transform player = GameObject.FindGameObjectWithTag("Player").transform;
+		p.Do("drag 140 360 190 360 0.2", "wait 1");
+		Assert.InRange(player.position.x, 4f, 6f);
+		p.Do("release", "drag 140 360 140 260 0.2", "wait 1", "release");
+		Assert.InRange(player.position.z, 9f, 11.5f);
+	}
 }
