@@ -10,6 +10,8 @@ public static class Levels
 	static readonly Dictionary<string, AudioClip> clips = new Dictionary<string, AudioClip>();
 	static GameObject playerPrefab;
 	public static bool mobile;
+	/// <summary>The multiplayer level, NetworkManager.MatchMap[0].</summary>
+	public const string Match = "Island";
 
 	/// <summary>Registers the levels in build order ("Menu" is index 0) and the prefabs.</summary>
 	public static void Register()
@@ -18,6 +20,7 @@ public static class Levels
 		clips.Clear();
 		Engine.RegisterLevel("Menu", BuildMenu);
 		Engine.RegisterLevel("The World", BuildWorld);
+		Engine.RegisterLevel(Match, BuildIsland);
 		Prefabs();
 	}
 
@@ -105,6 +108,7 @@ public static class Levels
 			Clips(go, "C4D Animation Take", 1f);
 			GameObject spikes = Obj("Spikes", Vector3.zero, "Untagged", go.transform);
 			Box(spikes, new Vector3(2f, 1f, 2f), true);
+			spikes.AddComponent<NetworkView>();
 			Add<TrapDamage>(spikes).dmg = 60;
 			return go;
 		});
@@ -112,6 +116,7 @@ public static class Levels
 		{
 			GameObject go = Obj("Log", Vector3.zero, "CanGet", null);
 			Box(go, new Vector3(3f, 1f, 3f), true);
+			go.AddComponent<NetworkView>();
 			GetItem item = Add<GetItem>(go);
 			item.ItemName = "Wood";
 			item.howmanyhave = 3;
@@ -127,6 +132,7 @@ public static class Levels
 				return go;
 			});
 		}
+		playerPrefab = Engine.Prefab("NetPlayer", NetPlayer);
 	}
 
 	static Craft Recipe(string key, string texture, float made, bool stack, bool tool, float hpdamage, params object[] needs)
@@ -201,9 +207,9 @@ public static class Levels
 	}
 
 	/// <summary>The player as its prefab holds it; with scriptsOn false, as the menu's preview.</summary>
-	public static GameObject BuildPlayer(Vector3 position, EasyButton attack, EasyJoystick joystick, bool scriptsOn)
+	public static GameObject BuildPlayer(Vector3 position, EasyButton attack, EasyJoystick joystick, bool scriptsOn, Transform parent)
 	{
-		GameObject player = Obj("Player", position, "Player", null);
+		GameObject player = Obj("Player", position, "Player", parent);
 		player.layer = 2;
 		player.AddComponent<Rigidbody>().freezeRotation = true;
 		Box(player, new Vector3(1f, 2f, 1f), false);
@@ -330,17 +336,17 @@ public static class Levels
 		return player;
 	}
 
-	static EasyButton AttackButton()
+	static EasyButton AttackButton(Transform parent)
 	{
-		GameObject go = Obj("AttackButton", Vector3.zero, "Untagged", null);
+		GameObject go = Obj("AttackButton", Vector3.zero, "Untagged", parent);
 		EasyButton button = Add<EasyButton>(go);
 		button.rect = new Rect(Screen.width - 160, Screen.height / 2, 120, 120);
 		return button;
 	}
 
-	static EasyJoystick Joystick()
+	static EasyJoystick Joystick(Transform parent)
 	{
-		GameObject go = Obj("Joystick", Vector3.zero, "Untagged", null);
+		GameObject go = Obj("Joystick", Vector3.zero, "Untagged", parent);
 		EasyJoystick joystick = Add<EasyJoystick>(go);
 		joystick.zone = new Rect(40, Screen.height / 2 - 100, 200, 200);
 		return joystick;
@@ -358,14 +364,14 @@ public static class Levels
 		cam.AddComponent<Camera>();
 		Clips(cam, "UpCam", 1f, "DownCam", 1f);
 
-		GameObject preview = BuildPlayer(Vector3.zero, null, null, false);
+		GameObject preview = BuildPlayer(Vector3.zero, null, null, false, null);
 		preview.GetComponent<Rigidbody>().isKinematic = true;
 
 		GameObject lobby = Obj("NetworkManager", Vector3.zero, "MP", null);
 		lobby.AddComponent<NetworkView>();
 		NetworkManager nm = Add<NetworkManager>(lobby);
 		nm.MenuCam = cam.GetComponent<Camera>();
-		nm.MatchMap = new[] { "Island" };
+		nm.MatchMap = new[] { Match };
 		nm.menu = "game";
 		nm.level = "Menu";
 		nm.Version = 1f;
@@ -378,6 +384,7 @@ public static class Levels
 		nm.Game = Skin();
 		nm.text = Skin();
 		nm.Player = playerPrefab;
+		nm.SpawnPoint = Obj("SpawnPoint", new Vector3(0f, 1f, 0f), "Untagged", lobby.transform);
 
 		GameObject menuObject = Obj("Menu", Vector3.zero, "Untagged", null);
 		Menu menu = Add<Menu>(menuObject);
@@ -398,24 +405,68 @@ public static class Levels
 
 	static void BuildWorld()
 	{
-		GameObject ground = Obj("Ground", new Vector3(0f, -0.5f, 0f), "Untagged", null);
-		Box(ground, new Vector3(400f, 1f, 400f), false);
+		Ground();
+		GameObject player = BuildPlayer(new Vector3(0f, 1f, 0f), AttackButton(null), Joystick(null), true, null);
+		PlayerCamera(player, null);
+		Scenery();
+	}
 
-		EasyTouch touch = Add<EasyTouch>(Obj("EasyTouch", Vector3.zero, "Untagged", null));
-		GameObject player = BuildPlayer(new Vector3(0f, 1f, 0f), AttackButton(), Joystick(), true);
-		Inventory inv = player.GetComponent<Inventory>();
-
-		GameObject cam = Obj("Main Camera", new Vector3(0f, 3f, -5f), "MainCamera", null);
+	static GameObject PlayerCamera(GameObject player, Transform parent)
+	{
+		GameObject cam = Obj("Main Camera", player.transform.position + new Vector3(0f, 2f, -5f), "MainCamera", parent);
 		cam.transform.rotation = Quaternion.Euler(20f, 0f, 0f);
 		cam.AddComponent<Camera>();
 		MouseOrbit orbit = Add<MouseOrbit>(cam);
-		orbit.inv = inv;
+		orbit.inv = player.GetComponent<Inventory>();
 		orbit.target = player.transform;
 		RadarArrows radar = Add<RadarArrows>(cam);
 		radar.arrow = Tex("Arrow");
 		radar.distanceAbove = 2f;
+		return cam;
+	}
+
+	/// <summary>The multiplayer player: ToNet on the root, the player, its camera and touch controls.</summary>
+	static GameObject NetPlayer()
+	{
+		GameObject root = Obj("NetPlayer", Vector3.zero, "Untagged", null);
+		EasyButton use = AttackButton(root.transform);
+		GameObject player = BuildPlayer(Vector3.zero, use, Joystick(root.transform), true, root.transform);
+		GameObject label = Obj("Name", new Vector3(0f, 2.5f, 0f), "Untagged", player.transform);
+		label.AddComponent<TextMesh>();
+		label.AddComponent<MeshRenderer>();
+		Add<NameRot>(label).enabled = false;
+		SyncTransform sync = Add<SyncTransform>(player);
+		sync.Name = label.GetComponent<TextMesh>();
+		Add<SyncPos>(player);
+		ToNet net = Add<ToNet>(root);
+		net.Player = player.GetComponent<NetworkView>();
+		net.Use = use;
+		net.cam = PlayerCamera(player, root.transform).GetComponent<Camera>();
+		return root;
+	}
+
+	static void BuildIsland()
+	{
+		Ground();
+		Scenery();
+		GameObject chat = Obj("Chat", Vector3.zero, "Chat", null);
+		chat.AddComponent<NetworkView>();
+		Add<Chat>(chat);
+	}
+
+	static void Ground()
+	{
+		GameObject ground = Obj("Ground", new Vector3(0f, -0.5f, 0f), "Untagged", null);
+		Box(ground, new Vector3(400f, 1f, 400f), false);
+		Add<EasyTouch>(Obj("EasyTouch", Vector3.zero, "Untagged", null));
+	}
+
+	/// <summary>What the single-player and the multiplayer levels share: nature, a monster, a trap, water.</summary>
+	static void Scenery()
+	{
 
 		GameObject tree = Obj("Tree", new Vector3(0f, 0f, 2.5f), "Tree", null);
+		tree.AddComponent<NetworkView>();
 		Tree t = Add<Tree>(tree);
 		BoxCollider trunk = Box(tree, new Vector3(1f, 10f, 1f), false);
 		trunk.center = new Vector3(0f, 5f, 0f);
@@ -429,6 +480,7 @@ public static class Levels
 
 		GameObject rock = Obj("Stone", new Vector3(4f, 1.5f, 0f), "Stone", null);
 		Box(rock, new Vector3(3f, 3f, 3f), false);
+		rock.AddComponent<NetworkView>();
 		Stone stone = Add<Stone>(rock);
 		stone.StoneHave = 5;
 		stone.CoalHave = 5;
@@ -438,6 +490,7 @@ public static class Levels
 		{
 			GameObject pile = Obj(item + "Pile", new Vector3(item == "Wood" ? -3f : 3f, 0.5f, -3f), "CanGet", null);
 			Box(pile, new Vector3(3f, 1f, 3f), true);
+			pile.AddComponent<NetworkView>();
 			GetItem get = Add<GetItem>(pile);
 			get.ItemName = item;
 			get.howmanyhave = 3;
@@ -447,6 +500,7 @@ public static class Levels
 		Box(monster, new Vector3(1.5f, 2f, 2f), false);
 		monster.AddComponent<Rigidbody>().isKinematic = true;
 		monster.AddComponent<AudioSource>();
+		monster.AddComponent<NetworkView>();
 		Clips(monster, "walk", 1f, "idle", 1f, "attack", 0.5f, "death", 1.5f);
 		AI ai = Add<AI>(monster);
 		ai.Dog = monster;

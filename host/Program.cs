@@ -54,6 +54,7 @@ public class Host
 		string line;
 		while (!Engine.quit && (line = Console.ReadLine()) != null)
 			host.Do(line);
+		Network.Disconnect();
 	}
 
 	void Frames(int count)

@@ -106,7 +106,7 @@ namespace UnityEngine
 					DestroyNow(go);
 			Application.loadedLevelName = name;
 			Time.levelStart = Time.time;
-			Network.LevelLoaded();
+			int before = objects.Count;
 			buildingLevel = true;
 			try
 			{
@@ -116,6 +116,7 @@ namespace UnityEngine
 			{
 				buildingLevel = false;
 			}
+			Network.LevelLoaded(levelNames.IndexOf(name), objects.GetRange(before, objects.Count - before));
 			foreach (GameObject go in objects.ToArray())
 				if (go.activeInHierarchy)
 					foreach (Component c in go.components.ToArray())
@@ -128,12 +129,7 @@ namespace UnityEngine
 		{
 			Time.BeginFrame();
 			Input.BeginFrame();
-			foreach (MonoBehaviour mb in Live())
-				if (!mb.started)
-				{
-					mb.started = true;
-					Call(mb, "Start");
-				}
+			StartPending();
 			if (Time.timeScale > 0f)
 			{
 				Time.inFixedStep = true;
@@ -144,6 +140,7 @@ namespace UnityEngine
 				Time.inFixedStep = false;
 			}
 			Network.Poll();
+			StartPending();
 			foreach (MonoBehaviour mb in Live())
 				Call(mb, "Update");
 			RunInvokes();
@@ -159,6 +156,17 @@ namespace UnityEngine
 			ProcessDestroys();
 			if (pendingLevel != null)
 				LoadLevel(pendingLevel);
+		}
+
+		/// <summary>Start, once, before a script's first update.</summary>
+		static void StartPending()
+		{
+			foreach (MonoBehaviour mb in Live())
+				if (!mb.started)
+				{
+					mb.started = true;
+					Call(mb, "Start");
+				}
 		}
 
 		static List<MonoBehaviour> Live()
@@ -369,7 +377,7 @@ namespace UnityEngine
 					Send(go, name, args);
 		}
 
-		internal static Object Clone(Object original, Vector3? position, Quaternion? rotation)
+		internal static Object Clone(Object original, Vector3? position, Quaternion? rotation, Action<GameObject> prepare = null)
 		{
 			GameObject source = original as GameObject ?? ((Component)original).gameObject;
 			Dictionary<Object, Object> map = new Dictionary<Object, Object>();
@@ -408,6 +416,8 @@ namespace UnityEngine
 			top.localScale = source.transform.localScale;
 			top.position = position ?? source.transform.position;
 			top.rotation = rotation ?? source.transform.rotation;
+			if (prepare != null)
+				prepare(top.gameObject);
 			foreach (GameObject src in sources)
 				if (((GameObject)map[src]).activeInHierarchy)
 					foreach (Component c in ((GameObject)map[src]).components.ToArray())
