@@ -38,6 +38,9 @@ public class Host
 				case "--data":
 					Application.persistentDataPath = args[++i];
 					break;
+				case "--registry":
+					MasterServer.registryFolder = args[++i];
+					break;
 				case "--seed":
 					UnityEngine.Random.seed = int.Parse(args[++i]);
 					break;

@@ -89,9 +89,7 @@ namespace UnityEngine
 
 		internal static void BeginFrame()
 		{
-			foreach (KeyCode k in pressNext)
-				if (!held.Contains(k))
-					down.Add(k);
+			down.UnionWith(pressNext);
 			foreach (KeyCode k in holdKeys)
 				if (!held.Contains(k))
 					down.Add(k);

@@ -1,0 +1,164 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+public class LobbyTests
+{
+	static Play Lobby()
+	{
+		Play p = new Play();
+		p.Click("English");
+		p.Click("Multiplayer");
+		return p;
+	}
+
+	[Fact]
+	public void StartServerIsBlockedWithoutPortPlayerCountOrPrivatePassword()
+	{
+		Play p = Lobby();
+		p.Do("click 640 180", "key Backspace", "key Backspace", "key Backspace", "key Backspace", "key Backspace");
+		p.Click("Start Server");
+		Assert.Equal(NetworkPeerType.Disconnected, Network.peerType);
+		p.Do("click 640 180", "type 25000", "click 1152 108", "key Backspace");
+		p.Click("Start Server");
+		Assert.Equal(NetworkPeerType.Disconnected, Network.peerType);
+		p.Do("click 1152 108", "type 4");
+		p.Click("[ ] Password");
+		Assert.True(p.Shows("[x] Password"));
+		p.Click("Start Server");
+		Assert.Equal(NetworkPeerType.Disconnected, Network.peerType);
+	}
+
+	[Fact]
+	public void TheNatTestShowsItsStatusAndResult()
+	{
+		Play p = Lobby();
+		p.Click("Test NAT");
+		Assert.True(p.Shows("Current Status: Testing network connection capabilities."));
+		Assert.True(p.Shows("Test result : "));
+		p.Click("Close");
+		Assert.True(p.Shows("Start Server"));
+	}
+}
+
+public class MultiplayerTests : IDisposable
+{
+	readonly string registry = Path.Combine(Path.GetTempPath(), "registry-" + Guid.NewGuid().ToString("N"));
+	readonly int port = 27000 + new System.Random().Next(2000);
+	readonly Peer host;
+	readonly Peer guest;
+
+	public MultiplayerTests()
+	{
+		host = new Peer(registry);
+		guest = new Peer(registry);
+	}
+
+	public void Dispose()
+	{
+		host.Dispose();
+		guest.Dispose();
+	}
+
+	/// <summary>English, Multiplayer, a port of this test's own, a name, and the start options the steps set.</summary>
+	void OpenLobby(Peer peer, string name)
+	{
+		peer.Do("click 640 180", "frames 1", "click 637 252", "frames 2",
+			"click 640 180", "key Backspace", "key Backspace", "key Backspace", "key Backspace", "key Backspace", "type " + port,
+			"click 640 252", "key Backspace", "key Backspace", "key Backspace", "key Backspace", "key Backspace", "key Backspace", "key Backspace", "key Backspace", "type " + name);
+	}
+
+	void StartServer(params string[] options)
+	{
+		OpenLobby(host, "Hostess");
+		host.Do(options);
+		host.Do("click 128 36", "frames 10");
+	}
+
+	void JoinFromList()
+	{
+		OpenLobby(guest, "Guest");
+		guest.Do("click 128 108", "frames 2");
+		guest.Do("click 640 468");
+		Peer.Run(host, guest, 10);
+	}
+
+	[Fact]
+	public void AJoinerFromTheListSeesTheHostAndChatGoesBothWays()
+	{
+		StartServer();
+		Assert.Contains("Hostess [Player]", host.Do("world"));
+		JoinFromList();
+		string world = guest.Do("world");
+		Assert.Contains("Hostess [Untagged] (0.0, 3.5, 0.0) text:Hostess", world);
+		Assert.Contains("Guest [Untagged] (0.0, 3.5, 0.0) text:Guest", world);
+		Assert.Contains("Guest connected to server", host.Do("screen"));
+		guest.Do("click 192 162", "type hello", "click 192 198");
+		Peer.Run(host, guest, 3);
+		Assert.Contains("Guest: hello", host.Do("screen"));
+		host.Do("click 192 162", "type welcome", "click 192 198");
+		Peer.Run(host, guest, 3);
+		Assert.Contains("[Server]Hostess: welcome", guest.Do("screen"));
+	}
+
+	[Fact]
+	public void MovesOfOnePeerShowOnTheOther()
+	{
+		StartServer();
+		JoinFromList();
+		guest.Do("hold D 1");
+		Peer.Run(host, guest, 12);
+		Assert.Contains("Guest [Player] (5.0, 1.0, 0.0)", host.Do("world"));
+	}
+
+	[Fact]
+	public void ConnectByIpAndPortAndAWrongPasswordIsRefused()
+	{
+		StartServer("click 640 36", "click 1152 180", "type secret");
+		Assert.Contains("[P]", File.ReadAllText(Directory.GetFiles(registry)[0]));
+		OpenLobby(guest, "Guest");
+		guest.Do("click 1152 180", "type wrong", "click 128 108", "frames 2", "click 640 468");
+		Peer.Run(host, guest, 5);
+		Assert.Contains("Start Server", guest.Do("screen"));
+		guest.Do("click 128 180", "frames 1", "click 128 108");
+		Peer.Run(host, guest, 5);
+		Assert.Contains("Button 0 72 256 72 Connect", guest.Do("screen"));
+		Assert.DoesNotContain("Chat [Chat]", guest.Do("world"));
+		host.Dispose();
+		Peer open = new Peer(registry);
+		OpenLobby(open, "Open");
+		open.Do("click 128 36", "frames 10");
+		guest.Do("click 128 108");
+		Peer.Run(open, guest, 10);
+		Assert.Contains("Open [Untagged]", guest.Do("world"));
+		open.Dispose();
+	}
+
+	[Fact]
+	public void TheHostKicksAPlayerFromTheList()
+	{
+		StartServer();
+		JoinFromList();
+		host.Do("click 1237 42", "frames 1", "click 1237 42", "frames 1");
+		string list = host.Do("screen");
+		Assert.Contains("Guest", list);
+		host.Do("click 640 " + (50 + 22 + 22 + 22 + 22 + 11));
+		Peer.Run(host, guest, 5);
+		guest.Do("frames 3");
+		Assert.Contains("New Game", guest.Do("screen"));
+	}
+
+	[Fact]
+	public void ALateJoinerSeesTheFelledTreeAndTheDedicatedServerClosesForAll()
+	{
+		StartServer("click 384 36");
+		Assert.Contains("Close server", host.Do("screen"));
+		JoinFromList();
+		Assert.Contains("Guest [Player]", guest.Do("world"));
+		Assert.DoesNotContain("Hostess", guest.Do("world"));
+		host.Do("click 91 108");
+		Peer.Run(host, guest, 5);
+		Assert.Contains("New Game", guest.Do("frames 3", "screen"));
+	}
+}
