@@ -161,4 +161,30 @@ public class MultiplayerTests : IDisposable
 		Peer.Run(host, guest, 5);
 		Assert.Contains("New Game", guest.Do("frames 3", "screen"));
 	}
+
+	[Fact]
+	public void GatheringFellingAndBuildingByAGuestShowOnTheHost()
+	{
+		StartServer();
+		JoinFromList();
+		host.Do("hold D 1.4");
+		guest.Do("hold S 0.6", "hold A 0.6", "click 1180 420", "wait 1", "click 1180 420", "wait 1", "click 1180 420", "wait 1");
+		guest.Do("hold D 1.2", "click 1180 420", "wait 1", "click 1180 420", "wait 1", "click 1180 420", "wait 1");
+		Peer.Run(host, guest, 20);
+		Assert.DoesNotContain("WoodPile", host.Do("world"));
+		Assert.DoesNotContain("WoodPile", guest.Do("world"));
+		guest.Do("key I", "click 222 243", "click 504 423", "wait 5", "click 128 450", "key I", "click 625 666", "wait 1");
+		guest.Do("hold W 0.6", "hold A 0.6");
+		for (int i = 0; i < 12; i++)
+			guest.Do("click 640 200", "wait 1.2");
+		Peer.Run(host, guest, 20);
+		string world = host.Do("world");
+		Assert.DoesNotContain("Crown", world);
+		Assert.Contains("Log(Clone) [CanGet]", world);
+		Assert.Contains("Log(Clone) [CanGet]", guest.Do("world"));
+		guest.Do("key I", "click 108 54", "frames 1", "click 185 648", "frames 1", "click 222 567", "click 504 423", "wait 5", "click 128 450", "key I", "click 778 666", "wait 1", "rclick 640 200");
+		Peer.Run(host, guest, 5);
+		Assert.Contains("Stool(Clone) [Stool]", host.Do("world"));
+		Assert.Contains("Stool(Clone) [Stool]", guest.Do("world"));
+	}
 }
