@@ -12,9 +12,7 @@ public class BuildingTests
 		p.Do("key I", "click 108 54", "frames 1");
 		p.Do(steps);
 		p.Click("[RightImg]");
-		p.Click("Craft");
-		p.Do("wait 5");
-		p.Click("Take");
+		p.Craft(5);
 		p.Do("key I", "click " + Play.Slot(1), "wait 1");
 		return p;
 	}
@@ -95,13 +93,9 @@ public class CombatTests
 		Play.Inv.AddIron(3);
 		Play.Inv.AddCoal(1);
 		p.Do("key I", "click 261 54", "frames 1", "click 222 243");
-		p.Click("Craft");
-		p.Do("wait 5");
-		p.Click("Take");
+		p.Craft(5);
 		p.Do("click 32 54", "frames 1", "click 222 567");
-		p.Click("Craft");
-		p.Do("wait 10");
-		p.Click("Take");
+		p.Craft(10);
 		Assert.Equal("IronHummer", Play.Inv.Items.First(i => i.Type == "IronHummer").Active);
 		int slot = System.Array.FindIndex(Play.Inv.Items, i => i.Type == "IronHummer");
 		p.Do("key I", "click " + Play.Slot(slot), "wait 1");

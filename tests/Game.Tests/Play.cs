@@ -52,6 +52,14 @@ public class Play
 		return (1280 / 25 * (8 + 3 * (n % 5)) + 64) + " " + (int)(720 - 108 * rows[n / 5] + 54);
 	}
 
+	/// <summary>Crafts the recipe on screen, waits for it and takes it.</summary>
+	public void Craft(int seconds)
+	{
+		Click("Craft");
+		Do("wait " + seconds);
+		Click("Take");
+	}
+
 	/// <summary>Presses the attack button once, then lets the swing end.</summary>
 	public void Attack()
 	{

@@ -50,9 +50,7 @@ public class SaveTests
 		Play.Inv.AddWood(2);
 		Play.Inv.AddIron(2);
 		p.Do("key I", "click 108 54", "frames 1", "click 222 567");
-		p.Click("Craft");
-		p.Do("wait 5");
-		p.Click("Take");
+		p.Craft(5);
 		p.Do("key I", "click 1237 42", "frames 1");
 		p.Click("Save Game");
 		p.Click("Load game");

@@ -60,9 +60,7 @@ public class WorldTests
 		p.Click("[RightImg]");
 		p.Click("[RightImg]");
 		Assert.True(p.Shows("Need: Wood 12"));
-		p.Click("Craft");
-		p.Do("wait 5");
-		p.Click("Take");
+		p.Craft(5);
 		Assert.Equal(3, Count("Wall"));
 		Assert.Equal(8, Count("Wood"));
 	}
@@ -92,9 +90,7 @@ public class GatheringTests
 		Play.Inv.AddStone(10);
 		p.Do("key I");
 		p.Do(steps);
-		p.Click("Craft");
-		p.Do("wait 10");
-		p.Click("Take");
+		p.Craft(10);
 		p.Do("key I", "click " + Play.Slot(2), "wait 1");
 		return p;
 	}
