@@ -113,6 +113,16 @@ public class MultiplayerTests : IDisposable
 	}
 
 	[Fact]
+	public void AKickHurtsTheOtherPlayer()
+	{
+		StartServer();
+		JoinFromList();
+		guest.Do("click 640 300", "wait 1.2");
+		Peer.Run(host, guest, 3);
+		Assert.Contains("DrawTexture 62.5 616 242.5 25 [Green]", host.Do("screen"));
+	}
+
+	[Fact]
 	public void ConnectByIpAndPortAndAWrongPasswordIsRefused()
 	{
 		StartServer("click 640 36", "click 1152 180", "type secret");
