@@ -385,16 +385,6 @@ namespace UnityEngine
 			return (float)Math.Atan(f);
 		}
 
-		public static float Atan2(float y, float x)
-		{
-			return (float)Math.Atan2(y, x);
-		}
-
-		public static float Abs(float f)
-		{
-			return Math.Abs(f);
-		}
-
 		public static float Clamp(float value, float min, float max)
 		{
 			return value < min ? min : value > max ? max : value;

@@ -92,7 +92,6 @@ namespace UnityEngine
 	public class AudioSource : Behaviour
 	{
 		public AudioClip clip;
-		public AudioClip lastOneShot;
 		bool playing;
 
 		public bool isPlaying
@@ -112,7 +111,6 @@ namespace UnityEngine
 
 		public void PlayOneShot(AudioClip clip, float volumeScale)
 		{
-			lastOneShot = clip;
 		}
 	}
 

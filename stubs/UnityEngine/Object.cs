@@ -53,11 +53,6 @@ namespace UnityEngine
 			return name + " (" + GetType().Name + ")";
 		}
 
-		public static Object Instantiate(Object original)
-		{
-			return Engine.Clone(original, null, null);
-		}
-
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
 			return Engine.Clone(original, position, rotation);
@@ -101,10 +96,6 @@ namespace UnityEngine
 		internal bool isPrefab;
 		public string tag = "Untagged";
 		public int layer;
-
-		public GameObject() : this("New Game Object")
-		{
-		}
 
 		public GameObject(string name)
 		{
@@ -181,33 +172,9 @@ namespace UnityEngine
 			return null;
 		}
 
-		public T GetComponentInChildren<T>() where T : class
-		{
-			T own = GetComponent<T>();
-			if (own != null)
-				return own;
-			foreach (Transform child in transform.children)
-			{
-				T found = child.gameObject.GetComponentInChildren<T>();
-				if (found != null)
-					return found;
-			}
-			return null;
-		}
-
-		public void SendMessage(string methodName)
-		{
-			Engine.Send(this, methodName, null);
-		}
-
 		public void SendMessage(string methodName, SendMessageOptions options)
 		{
 			Engine.Send(this, methodName, null);
-		}
-
-		public void SendMessage(string methodName, object value)
-		{
-			Engine.Send(this, methodName, new object[] { value });
 		}
 
 		public static GameObject Find(string name)
@@ -277,11 +244,6 @@ namespace UnityEngine
 			return gameObject.GetComponent<T>();
 		}
 
-		public Component GetComponent(Type type)
-		{
-			return gameObject.GetComponent(type);
-		}
-
 		public T GetComponentInParent<T>() where T : class
 		{
 			for (Transform t = transform; t != null; t = t.parent)
@@ -293,20 +255,6 @@ namespace UnityEngine
 			return null;
 		}
 
-		public T GetComponentInChildren<T>() where T : class
-		{
-			return gameObject.GetComponentInChildren<T>();
-		}
-
-		public void SendMessage(string methodName, SendMessageOptions options)
-		{
-			gameObject.SendMessage(methodName, options);
-		}
-
-		public void SendMessage(string methodName, object value)
-		{
-			gameObject.SendMessage(methodName, value);
-		}
 	}
 
 	public class Behaviour : Component
@@ -346,11 +294,6 @@ namespace UnityEngine
 			Engine.Step(r);
 			return new Coroutine();
 		}
-
-		public static void print(object message)
-		{
-			Debug.Log(message);
-		}
 	}
 
 	public sealed class Coroutine
@@ -369,7 +312,7 @@ namespace UnityEngine
 	{
 	}
 
-	public class Transform : Component, IEnumerable
+	public class Transform : Component
 	{
 		internal Transform parentTransform;
 		internal readonly List<Transform> children = new List<Transform>();
@@ -399,21 +342,6 @@ namespace UnityEngine
 			get { return parentTransform == null ? this : parentTransform.root; }
 		}
 
-		public int childCount
-		{
-			get { return children.Count; }
-		}
-
-		public Transform GetChild(int index)
-		{
-			return children[index];
-		}
-
-		public IEnumerator GetEnumerator()
-		{
-			return children.ToArray().GetEnumerator();
-		}
-
 		public Vector3 lossyScale
 		{
 			get
@@ -441,12 +369,6 @@ namespace UnityEngine
 		{
 			get { return rotation.eulerAngles; }
 			set { rotation = Quaternion.Euler(value); }
-		}
-
-		public Vector3 localEulerAngles
-		{
-			get { return localRotation.eulerAngles; }
-			set { localRotation = Quaternion.Euler(value); }
 		}
 
 		public Vector3 forward
@@ -486,14 +408,6 @@ namespace UnityEngine
 			Vector3 direction = worldPosition - position;
 			if (direction.sqrMagnitude > 0f)
 				rotation = Quaternion.LookRotation(direction);
-		}
-
-		public Transform Find(string childName)
-		{
-			foreach (Transform child in children)
-				if (child.name == childName)
-					return child;
-			return null;
 		}
 	}
 
