@@ -397,7 +397,6 @@ public static class Levels
 		menu.MP = nm;
 		menu.Hair = Tex("HairButton");
 		menu.Head = Tex("HeadButton");
-		menu.BlackSkin = Skin();
 		nm.m = menu;
 		nm.Menu = menu;
 		lobby.SetActive(false);

@@ -13,7 +13,6 @@ public class Menu : MonoBehaviour {
 	public NetworkManager MP;
 	public Texture2D Hair;
 	public Texture2D Head;
-	public GUISkin BlackSkin;
 	
 	string[] langs = { "Russian", "English", "China", "Japan", "Korean", "French", "Deutsch", "Italian" };
 	Rect s3, s7;
@@ -30,10 +29,6 @@ public class Menu : MonoBehaviour {
 			return;
 		s3 = new Rect(Screen.width / 7 * 3, Screen.height / 10, Screen.width / 7, Screen.height / 10);
 		s7 = new Rect(Screen.width / 7 * 6, Screen.height / 10, Screen.width / 7, Screen.height / 10);
-		int Font = (int)(Screen.width / 120 * 2.6f);
-		BlackSkin.button.fontSize = Font;
-		GUI.skin = BlackSkin;
-		
 		if(menu == "Menu") {
 			if(GUI.Button(s3, IL.NewGameT)) {
 				Application.LoadLevel("The World");
