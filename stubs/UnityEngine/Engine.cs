@@ -355,6 +355,10 @@ namespace UnityEngine
 			{
 				Report(mb, name, e.InnerException);
 			}
+			catch (ArgumentException e)
+			{
+				Report(mb, name, e);
+			}
 		}
 
 		internal static void Report(MonoBehaviour mb, string where, Exception e)

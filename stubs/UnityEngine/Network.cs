@@ -10,7 +10,6 @@ using System.Threading;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
-using System.Reflection;
 
 namespace UnityEngine
 {
@@ -275,29 +274,6 @@ namespace UnityEngine
 			return null;
 		}
 
-		internal static void Run(NetworkView view, string name, object[] args)
-		{
-			foreach (Component c in view.gameObject.components.ToArray())
-			{
-				MonoBehaviour mb = c as MonoBehaviour;
-				MethodInfo m = mb == null ? null : Engine.Find(mb.GetType(), name, args.Length);
-				if (m == null)
-					continue;
-				try
-				{
-					m.Invoke(mb, args);
-				}
-				catch (TargetInvocationException e)
-				{
-					Engine.Report(mb, name, e.InnerException);
-				}
-				catch (ArgumentException e)
-				{
-					Engine.Report(mb, name, e);
-				}
-			}
-		}
-
 		/// <summary>An RPC from this peer: run here where the mode includes this peer, and send it on.</summary>
 		internal static void Send(NetworkView view, string name, RPCMode mode, object[] args)
 		{
@@ -307,7 +283,7 @@ namespace UnityEngine
 				return;
 			}
 			if (mode == RPCMode.All || mode == RPCMode.AllBuffered || mode == RPCMode.Server && isServer)
-				Run(view, name, args);
+				Engine.Send(view.gameObject, name, args);
 			if (mode == RPCMode.Server && isServer)
 				return;
 			object[] message = new object[args.Length + 6];
@@ -405,7 +381,7 @@ namespace UnityEngine
 					{
 						object[] args = new object[m.Length - 6];
 						Array.Copy(m, 6, args, 0, args.Length);
-						Run(view, (string)m[2], args);
+						Engine.Send(view.gameObject, (string)m[2], args);
 					}
 					break;
 				case "inst":
