@@ -190,12 +190,10 @@ public class Host
 	static string Describe(GameObject go)
 	{
 		StringBuilder s = new StringBuilder(go.name + " [" + go.tag + "] " + go.transform.position);
+		Animation anim = go.GetComponent<Animation>();
 		foreach (string clip in new[] { "idle", "walk", "run", "death", "PlayerDeath", "AxeAttack", "LegAttack", "attack", "UpCam", "DownCam", "C4D Animation Take" })
-		{
-			Animation anim = go.GetComponent<Animation>();
 			if (anim != null && anim.IsPlaying(clip))
 				s.Append(" anim:" + clip);
-		}
 		AudioSource audio = go.GetComponent<AudioSource>();
 		if (audio != null && audio.isPlaying)
 			s.Append(" playing:" + audio.clip.name);

@@ -381,7 +381,7 @@ namespace UnityEngine
 					Send(go, name, args);
 		}
 
-		internal static Object Clone(Object original, Vector3? position, Quaternion? rotation, Action<GameObject> prepare = null)
+		internal static Object Clone(Object original, Vector3 position, Quaternion rotation, Action<GameObject> prepare = null)
 		{
 			GameObject source = original as GameObject ?? ((Component)original).gameObject;
 			Dictionary<Object, Object> map = new Dictionary<Object, Object>();
@@ -418,8 +418,8 @@ namespace UnityEngine
 					((GameObject)map[src]).transform.parent = (Transform)map[src.transform.parent];
 			Transform top = ((GameObject)map[source]).transform;
 			top.localScale = source.transform.localScale;
-			top.position = position ?? source.transform.position;
-			top.rotation = rotation ?? source.transform.rotation;
+			top.position = position;
+			top.rotation = rotation;
 			if (prepare != null)
 				prepare(top.gameObject);
 			foreach (GameObject src in sources)
