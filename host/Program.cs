@@ -127,9 +127,9 @@ public class Host
 				Frames(1);
 				break;
 			case "hold":
-				foreach (string name in w[1].Split('+'))
-					Input.holdKeys.Add((KeyCode)Enum.Parse(typeof(KeyCode), name, true));
-				Frames(Seconds(w[2]));
+				int held = Seconds(w[2]);
+				Input.holdKeys.UnionWith(Array.ConvertAll(w[1].Split('+'), name => (KeyCode)Enum.Parse(typeof(KeyCode), name, true)));
+				Frames(held);
 				Input.holdKeys.Clear();
 				Frames(1);
 				break;
