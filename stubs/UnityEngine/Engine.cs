@@ -35,7 +35,7 @@ namespace UnityEngine
 		/// <summary>The seconds one frame advances: Unity's fixed step, one physics step a frame.</summary>
 		public const float FrameTime = 0.02f;
 
-		/// <summary>Starts a new game session: no objects, levels, prefabs, preferences or time.</summary>
+		/// <summary>Starts a new game session: no objects, levels, prefabs or time; preferences are read anew.</summary>
 		public static void Reset()
 		{
 			objects.Clear();
@@ -48,7 +48,7 @@ namespace UnityEngine
 			Time.time = 0f;
 			Time.timeScale = 1f;
 			Time.levelStart = 0f;
-			PlayerPrefs.DeleteAll();
+			PlayerPrefs.Reload();
 			Network.peerType = NetworkPeerType.Disconnected;
 			Physics.touching.Clear();
 			GUI.records.Clear();

@@ -1,7 +1,9 @@
-// Stand-in for Unity's Time, Screen, Input, PlayerPrefs (kept in memory), Application, Debug and
-// Gizmos. The host sets the screen size, the input of each frame and the data folder.
+// Stand-in for Unity's Time, Screen, Input, PlayerPrefs (kept in a file in the data folder),
+// Application, Debug and Gizmos. The host sets the screen size, the input of each frame and the
+// data folder.
 using System;
 using System.Collections.Generic;
+using System.IO;
 
 namespace UnityEngine
 {
@@ -177,41 +179,74 @@ namespace UnityEngine
 		}
 	}
 
+	/// <summary>Kept in PlayerPrefs.txt in persistentDataPath, a line a key: name, i or s, value.</summary>
 	public static class PlayerPrefs
 	{
 		static readonly Dictionary<string, object> values = new Dictionary<string, object>();
+		static string file;
+
+		/// <summary>The values, read from the data folder's file the first time they are needed there.</summary>
+		static Dictionary<string, object> Values
+		{
+			get
+			{
+				string path = Path.Combine(Application.persistentDataPath, "PlayerPrefs.txt");
+				if (path == file)
+					return values;
+				file = path;
+				values.Clear();
+				if (File.Exists(path))
+					foreach (string line in File.ReadAllLines(path))
+					{
+						string[] p = line.Split(new[] { '\t' }, 3);
+						values[p[0]] = p[1] == "i" ? (object)int.Parse(p[2]) : p[2];
+					}
+				return values;
+			}
+		}
+
+		/// <summary>Reads the values again at their next use, from the data folder the host set.</summary>
+		internal static void Reload()
+		{
+			file = null;
+		}
+
+		static void Set(string key, object value)
+		{
+			Values[key] = value;
+			List<string> lines = new List<string>();
+			foreach (KeyValuePair<string, object> v in values)
+				lines.Add(v.Key + "\t" + (v.Value is int ? "i" : "s") + "\t" + v.Value);
+			Directory.CreateDirectory(Application.persistentDataPath);
+			File.WriteAllLines(file, lines);
+		}
 
 		public static int GetInt(string key)
 		{
 			object v;
-			return values.TryGetValue(key, out v) && v is int i ? i : 0;
+			return Values.TryGetValue(key, out v) && v is int i ? i : 0;
 		}
 
 		public static void SetInt(string key, int value)
 		{
-			values[key] = value;
+			Set(key, value);
 		}
 
 		public static float GetFloat(string key)
 		{
 			object v;
-			return values.TryGetValue(key, out v) && v is float f ? f : 0f;
+			return Values.TryGetValue(key, out v) && v is float f ? f : 0f;
 		}
 
 		public static string GetString(string key)
 		{
 			object v;
-			return values.TryGetValue(key, out v) && v is string s ? s : string.Empty;
+			return Values.TryGetValue(key, out v) && v is string s ? s : string.Empty;
 		}
 
 		public static void SetString(string key, string value)
 		{
-			values[key] = value;
-		}
-
-		public static void DeleteAll()
-		{
-			values.Clear();
+			Set(key, value);
 		}
 	}
 

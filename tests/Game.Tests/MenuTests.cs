@@ -31,6 +31,20 @@ public class MenuTests
 	}
 
 	[Fact]
+	public void TheLanguageAndLooksLastToTheNextStart()
+	{
+		string dir = Play.Folder();
+		Play p = new Play("--data", dir);
+		p.Click("Deutsch");
+		p.Click("Optionen");
+		p.Click("HairButton");
+		p = new Play("--data", dir);
+		Assert.True(p.Shows("Neues Spiel"));
+		p.Do("frames 1");
+		Assert.True(GameObject.Find("Hair2"));
+	}
+
+	[Fact]
 	public void NewGameLoadsTheWorldWithItsHud()
 	{
 		Play p = Play.NewGame();

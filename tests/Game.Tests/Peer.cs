@@ -11,7 +11,7 @@ public sealed class Peer : IDisposable
 
 	public Peer(string registry)
 	{
-		ProcessStartInfo start = new ProcessStartInfo("dotnet", "\"" + hostDll + "\" --registry \"" + registry + "\"");
+		ProcessStartInfo start = new ProcessStartInfo("dotnet", "\"" + hostDll + "\" --registry \"" + registry + "\" --data \"" + Play.Folder() + "\"");
 		start.RedirectStandardInput = true;
 		start.RedirectStandardOutput = true;
 		start.UseShellExecute = false;

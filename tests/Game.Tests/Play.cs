@@ -10,9 +10,15 @@ public class Play
 {
 	public readonly Host Host;
 
+	/// <summary>Starts the host; without --data, on a fresh data folder, as a first start.</summary>
 	public Play(params string[] args)
 	{
-		Host = new Host(args, TextWriter.Null);
+		Host = new Host(args.Contains("--data") ? args : args.Concat(new[] { "--data", Folder() }).ToArray(), TextWriter.Null);
+	}
+
+	public static string Folder()
+	{
+		return Path.Combine(Path.GetTempPath(), "game-test-" + System.Guid.NewGuid().ToString("N"));
 	}
 
 	public string Do(params string[] lines)

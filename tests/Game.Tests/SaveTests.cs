@@ -5,17 +5,10 @@ using Xunit;
 
 public class SaveTests
 {
-	static string Folder()
-	{
-		string dir = Path.Combine(Path.GetTempPath(), "save-test-" + System.Guid.NewGuid().ToString("N"));
-		Directory.CreateDirectory(dir);
-		return dir;
-	}
-
 	[Fact]
 	public void SaveThenLoadGivesBackPlayerStatsInventoryAndStructures()
 	{
-		string dir = Folder();
+		string dir = Play.Folder();
 		Play p = BuildingTests.WithBuilding(new[] { "--data", dir }, "click 222 315");
 		p.Do("rclick 640 360", "frames 1");
 		Play.Inv.AddIron(2);
@@ -45,7 +38,7 @@ public class SaveTests
 	[Fact]
 	public void ALoadedTrapKeepsItsIconAndCanBePlaced()
 	{
-		string dir = Folder();
+		string dir = Play.Folder();
 		Play p = Play.NewGame("--data", dir);
 		Play.Inv.AddWood(2);
 		Play.Inv.AddIron(2);
@@ -65,7 +58,7 @@ public class PauseTests
 	[Fact]
 	public void LoadGameInTheMainMenuRestoresTheSave()
 	{
-		string dir = Path.Combine(Path.GetTempPath(), "save-test-" + System.Guid.NewGuid().ToString("N"));
+		string dir = Play.Folder();
 		Play p = Play.NewGame("--data", dir);
 		p.Do("hold D 0.4");
 		p.Do("click 1237 42", "frames 1");
