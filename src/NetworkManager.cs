@@ -55,6 +55,7 @@ public class NetworkManager : MonoBehaviour
     bool screen;
     bool loading;
     float timer;
+    float natTimer;
     public bool Death;
     string NatT;
     string ConnetTO;
@@ -1091,7 +1092,7 @@ public class NetworkManager : MonoBehaviour
     }
     /// <summary>
     /// Each call only polls the test. The 10-second wait in the PublicIPPortBlocked branch keeps its
-    /// end time in the timer field, so it lasts between calls.
+    /// end time in the natTimer field, so it lasts between calls.
     /// </summary>
     private void TestConnection() // NAT Test
     {
@@ -1217,9 +1218,9 @@ public class NetworkManager : MonoBehaviour
                 {
                     connectionTestResult = Network.TestConnectionNAT();
                     probingPublicIP = true;
-                    timer = Time.time + 10;
+                    natTimer = Time.time + 10;
                 }
-                else if (Time.time > timer)
+                else if (Time.time > natTimer)
                 {
                     probingPublicIP = false;     // Flip-flopping the bool triggers a new test
                     useNat = true;

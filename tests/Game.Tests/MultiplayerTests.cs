@@ -40,6 +40,31 @@ public class LobbyTests
 		p.Click("Close");
 		Assert.True(p.Shows("Start Server"));
 	}
+
+	[Fact]
+	public void WithThePortBlockedTheNatTestEndsAfterTenSecondsAndTheListKeepsRefreshing()
+	{
+		System.Net.Sockets.TcpListener blocker = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 25000);
+		blocker.Start();
+		try
+		{
+			string dir = Play.Folder();
+			new Play("--data", dir).Click("English");
+			Play p = new Play("--data", dir);
+			p.Click("Multiplayer");
+			p.Click("Test NAT");
+			NetworkManager nm = GameObject.FindGameObjectWithTag("MP").GetComponent<NetworkManager>();
+			p.Do("wait 9");
+			Assert.False(nm.doneTesting);
+			p.Do("wait 2");
+			Assert.True(nm.doneTesting);
+			Assert.Contains("Обновлён список", p.Do("wait 5"));
+		}
+		finally
+		{
+			blocker.Stop();
+		}
+	}
 }
 
 public class MultiplayerTests : IDisposable
