@@ -109,7 +109,7 @@ public static class Levels
 			GameObject spikes = Obj("Spikes", Vector3.zero, "Untagged", go.transform);
 			Box(spikes, new Vector3(2f, 1f, 2f), true);
 			spikes.AddComponent<NetworkView>();
-			Add<TrapDamage>(spikes).dmg = 60;
+			Add<TrapDamage>(spikes);
 			return go;
 		});
 		Engine.Prefab("Log", () =>
@@ -514,6 +514,8 @@ public static class Levels
 
 		GameObject trap = Object.Instantiate(Engine.FindPrefab("Trap1"), new Vector3(-8f, 0.5f, 8f), Quaternion.identity) as GameObject;
 		trap.name = "Trap1";
+		// Scenery, not a placed structure: untagged, so Saving stores only the traps the player places.
+		trap.tag = "Untagged";
 
 		GameObject water = Obj("Water", new Vector3(20f, 0f, 0f), "Water", null);
 		Box(water, new Vector3(10f, 4f, 10f), true);

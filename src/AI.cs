@@ -31,7 +31,7 @@ public class AI : MonoBehaviour {
 	
 	public bool zombie;
 	public bool NotAddMeat;
-	public int mhp;
+	public float mhp;
 	
 	
 	public GameObject Dog;

@@ -42,15 +42,13 @@ public class TrapDamage : MonoBehaviour {
 		{
 			if(mp==false) {
 			transform.parent.GetComponent<Animation>().CrossFade(animName);
-			// Casting each step's damage to int truncates it; at 30 per second and a 0.02 s step
-			// the value is 0.6, which becomes 0.
-			collision.GetComponent<AI>().mhp-=(int)(dmg*Time.deltaTime);
+			collision.GetComponent<AI>().mhp-=dmg*Time.deltaTime;
 		}
 		else if(mp==true) {
 			GetComponent<NetworkView>().RPC("AnimP", RPCMode.All);
 			// The player RPC is named "DamagE" and the monster RPC "Damage"; each must match the
 			// method on the target's script.
-			collision.GetComponent<NetworkView>().RPC("Damage",RPCMode.All,dmg);
+			collision.GetComponent<NetworkView>().RPC("Damage",RPCMode.All,(int)dmg);
 		}
 		}//Monster
 	}//OnTriggerStay

@@ -51,19 +51,18 @@ public class BuildingTests
 	}
 
 	[Fact]
-	public void ATrapHurtsThePlayerAndAMonsterInIt()
+	public void ATrapKillsAMonsterInItForMeatAndHurtsThePlayer()
 	{
 		Play p = Play.NewGame();
+		GameObject.Find("Monster").transform.position = new Vector3(-8f, 1f, 8f);
+		p.Do("wait 3");
+		Assert.False(GameObject.Find("Monster"));
+		Assert.Contains(Play.Inv.Items, i => i.Type == "Meat" && i.howmany > 0);
 		p.Do("hold A 1.6", "hold W 1.6");
 		float health = Play.Inv.Heath;
-		p.Do("wait 0.5");
+		p.Do("wait 1");
 		Assert.InRange(Play.Inv.Heath, health - 31f, health - 29f);
-		GameObject monster = GameObject.Find("Monster");
-		monster.transform.position = new Vector3(-8f, 1f, 8f);
-		int mhp = monster.GetComponent<AI>().mhp;
-		p.Do("frames 5");
-		Assert.True(monster.GetComponent<AI>().mhp < mhp);
-		Assert.Contains("Trap1 [Trap1] (-8.0, 0.5, 8.0) anim:C4D Animation Take", p.Do("world"));
+		Assert.Contains("Trap1 [Untagged] (-8.0, 0.5, 8.0) anim:C4D Animation Take", p.Do("world"));
 	}
 }
 

@@ -36,7 +36,7 @@ public class SaveTests
 	}
 
 	[Fact]
-	public void ALoadedTrapKeepsItsIconAndCanBePlaced()
+	public void ALoadedTrapKeepsItsIconAndOnlyPlacedTrapsAreSaved()
 	{
 		string dir = Play.Folder();
 		Play p = Play.NewGame("--data", dir);
@@ -50,6 +50,11 @@ public class SaveTests
 		p.Do("frames 2", "click " + Play.Slot(0), "wait 1");
 		Assert.Equal("TrapImg", Play.Inv.Items[0].Text.name);
 		Assert.True(GameObject.Find("TrapPreview"));
+		p.Do("rclick 640 360", "frames 1", "click 1237 42", "frames 1");
+		p.Click("Save Game");
+		p.Click("Load game");
+		p.Do("frames 2");
+		Assert.Single(GameObject.FindGameObjectsWithTag("Trap1"));
 	}
 }
 
