@@ -9,6 +9,8 @@ public static class Levels
 	static readonly Dictionary<string, Texture2D> textures = new Dictionary<string, Texture2D>();
 	static readonly Dictionary<string, AudioClip> clips = new Dictionary<string, AudioClip>();
 	static GameObject playerPrefab;
+	/// <summary>The buildings WeaponSystem places: its field names and the prefab each places.</summary>
+	static readonly string[,] kinds = { { "BArrow", "BArrow" }, { "BasicFire", "BasicFire" }, { "Wall", "Wall1" }, { "Wall2", "Wall2" }, { "Trap", "Trap1" }, { "Bench", "Bench" }, { "Table", "Table" }, { "Stool", "Stool" }, { "StoneWall", "StoneWall" }, { "Shack", "Shack" }, { "Roof", "Roof" } };
 	public static bool mobile;
 	/// <summary>The multiplayer level, NetworkManager.MatchMap[0].</summary>
 	public const string Match = "Island";
@@ -291,7 +293,6 @@ public static class Levels
 		foreach (string field in new[] { "HummerT", "UseT", "LegT", "AxeT", "PickAxeT", "InstallT", "GetT", "TorchT" })
 			typeof(WeaponSystem).GetField(field).SetValue(ws, Tex(field));
 		// Each kind: the placed prefab, its marker inside the green preview, the green and red previews.
-		string[,] kinds = { { "BArrow", "BArrow" }, { "BasicFire", "BasicFire" }, { "Wall", "Wall1" }, { "Wall2", "Wall2" }, { "Trap", "Trap1" }, { "Bench", "Bench" }, { "Table", "Table" }, { "Stool", "Stool" }, { "StoneWall", "StoneWall" }, { "Shack", "Shack" }, { "Roof", "Roof" } };
 		for (int i = 0; i < kinds.GetLength(0); i++)
 		{
 			string kind = kinds[i, 0];
@@ -434,6 +435,13 @@ public static class Levels
 		label.AddComponent<TextMesh>();
 		label.AddComponent<MeshRenderer>();
 		Add<NameRot>(label).enabled = false;
+		// The build markers that WeaponSystem.Spawn reads on the server follow the owner's aim.
+		WeaponSystem ws = player.GetComponent<WeaponSystem>();
+		for (int i = 0; i < kinds.GetLength(0); i++)
+		{
+			GameObject marker = (GameObject)typeof(WeaponSystem).GetField(kinds[i, 0] + "Transform").GetValue(ws);
+			marker.AddComponent<NetworkView>().observed = marker.transform;
+		}
 		SyncTransform sync = Add<SyncTransform>(player);
 		sync.Name = label.GetComponent<TextMesh>();
 		Add<SyncPos>(player);
@@ -499,7 +507,7 @@ public static class Levels
 		Box(monster, new Vector3(1.5f, 2f, 2f), false);
 		monster.AddComponent<Rigidbody>().isKinematic = true;
 		monster.AddComponent<AudioSource>();
-		monster.AddComponent<NetworkView>();
+		monster.AddComponent<NetworkView>().observed = monster.transform;
 		Clips(monster, "walk", 1f, "idle", 1f, "attack", 0.5f, "death", 1.5f);
 		AI ai = Add<AI>(monster);
 		ai.Dog = monster;

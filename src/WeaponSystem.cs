@@ -2680,8 +2680,7 @@ public class WeaponSystem : MonoBehaviour
     void Spawn(int spawnnum)
     {
         // Position and rotation are read from the server's own copy of this player's marker
-        // transforms. The result depends on where that copy's preview sits on the server, not on
-        // the client's raycast.
+        // transforms, which their NetworkViews keep where the client aims.
         if (spawnnum == 0)
         {
             Network.Instantiate(BasicFireSpawn, BasicFireTransform.transform.position, BasicFireTransform.transform.rotation, 0);

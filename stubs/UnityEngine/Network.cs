@@ -1,8 +1,9 @@
-// Stand-in for Unity's legacy networking (Network, NetworkView, NetworkPlayer, RPCs) and its
-// master server, carried over TCP on loopback between host processes. The server relays the
-// clients' RPCs, keeps the buffered ones for peers that join later, and numbers no views itself:
-// a level's scene views are numbered in creation order, so every peer agrees. The master
-// server's host list is a folder of entry files on this machine (MasterServer.registryFolder).
+// Stand-in for Unity's legacy networking (Network, NetworkView, NetworkPlayer, RPCs, the state
+// synchronization of observed Transforms) and its master server, carried over TCP on loopback
+// between host processes. The server relays the clients' RPCs and states, keeps the buffered RPCs
+// for peers that join later, and numbers no views itself: a level's scene views are numbered in
+// creation order, so every peer agrees. The master server's host list is a folder of entry files
+// on this machine (MasterServer.registryFolder).
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -96,6 +97,8 @@ namespace UnityEngine
 	public class NetworkView : Behaviour
 	{
 		public int group;
+		/// <summary>What the owner synchronizes to the other peers; a Transform sends its position and rotation.</summary>
+		public Component observed;
 		internal int owner;
 		internal int viewID;
 
@@ -264,10 +267,10 @@ namespace UnityEngine
 			}
 		}
 
-		static NetworkView View(int viewID)
+		static NetworkView View(int viewID, bool inactiveToo = false)
 		{
 			foreach (GameObject go in Engine.objects)
-				if (go.activeInHierarchy)
+				if (go.activeInHierarchy || inactiveToo)
 					foreach (Component c in go.components)
 						if (c is NetworkView v && v.viewID == viewID)
 							return v;
@@ -338,6 +341,22 @@ namespace UnityEngine
 				if ((string)next.Value[0] == "inst")
 					break;
 			}
+			SendStates();
+		}
+
+		/// <summary>The frames between two state updates: about 15 a second, Unity's default send rate.</summary>
+		const int syncFrames = 3;
+
+		/// <summary>The owner of each active view that observes a Transform sends its position and rotation, while its group sends.</summary>
+		static void SendStates()
+		{
+			if (!isServer && !isClient || Time.frameCount % syncFrames != 0)
+				return;
+			foreach (GameObject go in Engine.objects.ToArray())
+				if (go.activeInHierarchy)
+					foreach (Component c in go.components)
+						if (c is NetworkView view && view.isMine && view.observed is Transform t && sending[view.group])
+							Out(new object[] { "state", view.viewID, t.position, t.rotation }, view.group);
 		}
 
 		internal static void Later(string e)
@@ -382,6 +401,16 @@ namespace UnityEngine
 						object[] args = new object[m.Length - 6];
 						Array.Copy(m, 6, args, 0, args.Length);
 						Engine.Send(view.gameObject, (string)m[2], args);
+					}
+					break;
+				case "state":
+					Relay(from, m);
+					// A hidden object follows too, as the server's copy of a player's build markers must.
+					NetworkView synced = View((int)m[1], true);
+					if (synced != null && !synced.isMine && synced.observed is Transform moved)
+					{
+						moved.position = (Vector3)m[2];
+						moved.rotation = (Quaternion)m[3];
 					}
 					break;
 				case "inst":

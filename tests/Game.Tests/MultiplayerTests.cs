@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -109,6 +110,13 @@ public class MultiplayerTests : IDisposable
 		Peer.Run(host, guest, 10);
 	}
 
+	/// <summary>Where the peer's world shows the named object.</summary>
+	static string Position(Peer peer, string name)
+	{
+		string line = peer.Do("world").Split('\n').First(l => l.StartsWith(name + " "));
+		return line.Substring(line.IndexOf('('), line.IndexOf(')') - line.IndexOf('(') + 1);
+	}
+
 	[Fact]
 	public void AJoinerFromTheListSeesTheHostAndChatGoesBothWays()
 	{
@@ -135,6 +143,17 @@ public class MultiplayerTests : IDisposable
 		guest.Do("hold D 1");
 		Peer.Run(host, guest, 12);
 		Assert.Contains("Guest [Player] (5.0, 1.0, 0.0)", host.Do("world"));
+	}
+
+	[Fact]
+	public void TheMonsterChasingTheHostMovesOnTheGuestToo()
+	{
+		StartServer();
+		JoinFromList();
+		host.Do("hold S 1.2");
+		Peer.Run(host, guest, 30);
+		Assert.NotEqual("(0.0, 1.0, -14.0)", Position(host, "Monster"));
+		Assert.Equal(Position(host, "Monster"), Position(guest, "Monster"));
 	}
 
 	[Fact]
@@ -217,9 +236,11 @@ public class MultiplayerTests : IDisposable
 		Assert.DoesNotContain("Crown", world);
 		Assert.Contains("Log(Clone) [CanGet]", world);
 		Assert.Contains("Log(Clone) [CanGet]", guest.Do("world"));
-		guest.Do("key I", "click 108 54", "frames 1", "click 185 648", "frames 1", "click 222 567", "click 504 423", "wait 5", "click 128 450", "key I", "click 778 666", "wait 1", "rclick 640 200");
+		guest.Do("key I", "click 108 54", "frames 1", "click 185 648", "frames 1", "click 222 567", "click 504 423", "wait 5", "click 128 450", "key I", "click 778 666", "wait 1");
+		string aim = Position(guest, "StoolMarker");
+		guest.Do("rclick 640 200");
 		Peer.Run(host, guest, 5);
-		Assert.Contains("Stool(Clone) [Stool]", host.Do("world"));
-		Assert.Contains("Stool(Clone) [Stool]", guest.Do("world"));
+		Assert.Contains("Stool(Clone) [Stool] " + aim, host.Do("world"));
+		Assert.Contains("Stool(Clone) [Stool] " + aim, guest.Do("world"));
 	}
 }
