@@ -424,6 +424,16 @@ namespace UnityEngine
 					if (gone != null)
 						Object.Destroy(gone.gameObject);
 					break;
+				case "destroyplayer":
+					Relay(from, m);
+					buffer.RemoveAll(b => (string)b[0] == "inst" && (int)b[4] == (int)m[1]);
+					foreach (GameObject go in Engine.objects.ToArray())
+					{
+						List<NetworkView> views = Views(go);
+						if (go.transform.parent == null && views.Count > 0 && views[0].owner == (int)m[1] && views[0].viewID >= 1000000)
+							Object.Destroy(go);
+					}
+					break;
 				case "bye":
 				case "closed":
 					if (isServer && clients.Contains(from))
@@ -623,14 +633,13 @@ namespace UnityEngine
 			}
 		}
 
+		/// <summary>Destroys on every peer what Network.Instantiate made for the player, wherever in it the views are.</summary>
 		public static void DestroyPlayerObjects(NetworkPlayer playerID)
 		{
-			foreach (GameObject go in Engine.objects.ToArray())
-			{
-				NetworkView view = go.GetComponent<NetworkView>();
-				if (view != null && view.owner == playerID.id && view.viewID >= 1000000 && go.transform.parent == null)
-					Destroy(go);
-			}
+			object[] message = { "destroyplayer", playerID.id };
+			Receive(null, message);
+			if (isClient)
+				server.Write(message);
 		}
 
 		public static void RemoveRPCs(NetworkPlayer playerID)

@@ -102,12 +102,17 @@ public class MultiplayerTests : IDisposable
 		host.Do("click 128 36", "frames 10");
 	}
 
+	void JoinFromList(Peer peer, string name)
+	{
+		OpenLobby(peer, name);
+		peer.Do("click 128 108", "frames 2");
+		peer.Do("click 640 468");
+		Peer.Run(host, peer, 10);
+	}
+
 	void JoinFromList()
 	{
-		OpenLobby(guest, "Guest");
-		guest.Do("click 128 108", "frames 2");
-		guest.Do("click 640 468");
-		Peer.Run(host, guest, 10);
+		JoinFromList(guest, "Guest");
 	}
 
 	/// <summary>Where the peer's world shows the named object.</summary>
@@ -157,6 +162,22 @@ public class MultiplayerTests : IDisposable
 	}
 
 	[Fact]
+	public void APlayerWhoLeavesIsGoneFromEveryOtherPeer()
+	{
+		StartServer();
+		JoinFromList();
+		using (Peer other = new Peer(registry))
+		{
+			JoinFromList(other, "Other");
+			Assert.Contains("Guest [Player]", other.Do("world"));
+			guest.Dispose();
+			Peer.Run(host, other, 5);
+			Assert.DoesNotContain("Guest", host.Do("world"));
+			Assert.DoesNotContain("Guest", other.Do("world"));
+		}
+	}
+
+	[Fact]
 	public void AKickHurtsTheOtherPlayer()
 	{
 		StartServer();
@@ -201,6 +222,7 @@ public class MultiplayerTests : IDisposable
 		Peer.Run(host, guest, 5);
 		guest.Do("frames 3");
 		Assert.Contains("New Game", guest.Do("screen"));
+		Assert.DoesNotContain("Guest", host.Do("world"));
 	}
 
 	[Fact]
