@@ -30,14 +30,15 @@ public class ZombieSound : MonoBehaviour
     GameObject[] enemy;
     private void Awake()
     {
-        // Compared against squared distances, so 30 cubed gives 27000, a radius of about 164
-        // units.
-        dst = dst * dst * dst;
+        // Compared against squared distances, so 30 squared gives 900, a radius of 30 units.
+        dst = dst * dst;
         if (GameObject.FindGameObjectWithTag("MP") != null)
         {
             if (!GetComponent<NetworkView>().isMine)
             {
                 enabled = false;
+                // Invoke timers run on a disabled script too, so a remote copy starts none.
+                return;
             }
             controller1 = GetComponent<RigidController>();
         }
@@ -72,7 +73,10 @@ public class ZombieSound : MonoBehaviour
                     {
                         Enemy.GetComponent<AudioSource>().clip = EnemyPlay;
                         Enemy.GetComponent<AudioSource>().Play();
-                        // Only the monster that starts the sound is recorded.
+                    }
+                    // Every monster in range is recorded, so the sound lasts while any of them stays.
+                    if (!DistTo.Contains(listeners))
+                    {
                         DistTo.Add(listeners);
                     }
                 }
@@ -81,7 +85,8 @@ public class ZombieSound : MonoBehaviour
         Stop = 0;
         foreach (GameObject dt in DistTo)
         {
-            if ((transform.position - dt.transform.position).sqrMagnitude > dst)
+            // A destroyed monster counts as gone out of range.
+            if (!dt || (transform.position - dt.transform.position).sqrMagnitude > dst)
             {
                 Stop++;
             }

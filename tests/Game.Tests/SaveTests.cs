@@ -134,6 +134,23 @@ public class SceneTests
 	}
 
 	[Fact]
+	public void TheMonsterSoundStopsWhenItsMonsterIsFarOffOrDead()
+	{
+		Play p = Play.NewGame();
+		Transform monster = GameObject.Find("Monster").transform;
+		monster.position = new Vector3(0f, 1f, -50f);
+		p.Do("wait 2.1");
+		Assert.False(Play.Find<AudioSource>("EnemySound").isPlaying);
+		monster.position = new Vector3(0f, 1f, -14f);
+		p.Do("wait 2");
+		Assert.True(Play.Find<AudioSource>("EnemySound").isPlaying);
+		monster.GetComponent<AI>().mhp = 0;
+		p.Do("wait 4");
+		Assert.False(GameObject.Find("Monster"));
+		Assert.False(Play.Find<AudioSource>("EnemySound").isPlaying);
+	}
+
+	[Fact]
 	public void TheCameraOrbitsWithADragAndZoomsWithTheWheelAndAPinch()
 	{
 		Play p = Play.NewGame();
