@@ -514,8 +514,6 @@ public static class Levels
 		ai.AttackAnimName = "attack";
 		ai.DeathAnimName = "death";
 		ai.IdleAnimName = "idle";
-		ai.chaseRange = 100f;
-		ai.giveUpRange = 400f;
 		ai.mhp = 20;
 		ai.doattack = Sound("Bark");
 		ai.deaths = Sound("MonsterDeath");

@@ -82,7 +82,10 @@ public class AI : MonoBehaviour {
 	
 	void Start ()
 	{
-		attackRange = attackRange * attackRange * attackRange;
+		// Update compares squared distances, so the ranges are squared once here.
+		attackRange = attackRange * attackRange;
+		chaseRange = chaseRange * chaseRange;
+		giveUpRange = giveUpRange * giveUpRange;
 		GetComponent<Animation>().wrapMode = WrapMode.Loop;
 	}
 	

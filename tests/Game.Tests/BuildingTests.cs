@@ -85,6 +85,21 @@ public class CombatTests
 	}
 
 	[Fact]
+	public void TheMonsterChasesWithinTenUnitsAndBitesWithinThree()
+	{
+		Play p = Play.NewGame();
+		Transform monster = GameObject.Find("Monster").transform;
+		monster.position = new Vector3(0f, 1f, -8f);
+		p.Do("frames 10");
+		Assert.True(monster.position.z > -7.9f);
+		monster.position = new Vector3(0f, 1f, -4f);
+		p.Do("frames 5");
+		Assert.Equal(100f, Play.Inv.Heath);
+		p.Do("wait 1");
+		Assert.True(Play.Inv.Heath < 100f);
+	}
+
+	[Fact]
 	public void TheIronHammerShowsItsModelInTheHand()
 	{
 		Play p = Play.NewGame();
