@@ -817,6 +817,7 @@ public class NetworkManager : MonoBehaviour
                 GUI.Box(new Rect(0, 0, Screen.width, Screen.height), black);
                 if (GUI.Button(new Rect(Screen.width - Screen.width / 15, 0, Screen.width / 15, Screen.width / 15), PlayerList))
                 {
+                    Time.timeScale = 1;
                     menu = "game";
                 }
 

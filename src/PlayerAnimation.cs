@@ -78,6 +78,8 @@ public class PlayerAnimation : MonoBehaviour {
 					case 5:
 					break;
 				}
+			} else if(timer<Time.timeSinceLevelLoad && RC.inv.death == true) {
+				GetComponent<NetworkView>().RPC("anim", RPCMode.All, "death");
 			}
 		}
 	}

@@ -151,6 +151,34 @@ public class MultiplayerTests : IDisposable
 	}
 
 	[Fact]
+	public void OnlyEachPlayersOwnCopyPlaysTheMonsterSound()
+	{
+		StartServer();
+		JoinFromList();
+		Assert.Single(host.Do("world").Split('\n'), l => l.Contains("playing:MonsterSound"));
+		Assert.Single(guest.Do("world").Split('\n'), l => l.Contains("playing:MonsterSound"));
+	}
+
+	[Fact]
+	public void AHostKilledInTheTrapShowsTheDeathClipOnTheGuest()
+	{
+		StartServer();
+		JoinFromList();
+		host.Do("hold A 1.6", "hold W 1.5");
+		Peer.Run(host, guest, 5);
+		Assert.Contains("Model [Untagged] " + Position(guest, "Hostess [Player]") + " anim:death", guest.Do("world"));
+	}
+
+	[Fact]
+	public void ClosingThePlayerListAfterEscapeResumesTheMatch()
+	{
+		StartServer();
+		JoinFromList();
+		host.Do("key Escape", "click 1237 42", "frames 1", "click 1237 42", "frames 1", "wait 1", "hold D 1");
+		Assert.Contains("Hostess [Player] (5.0, 1.0, 0.0)", host.Do("world"));
+	}
+
+	[Fact]
 	public void TheMonsterChasingTheHostMovesOnTheGuestToo()
 	{
 		StartServer();
