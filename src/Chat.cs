@@ -115,7 +115,6 @@ public class Chat : MonoBehaviour
 	
 	void OnGUI()
 	{  
-		if (Event.current.type.Equals(EventType.Repaint)) {
 		if(Network.peerType != NetworkPeerType.Disconnected) {
 		if(inv)
 		{
@@ -159,7 +158,6 @@ public class Chat : MonoBehaviour
 					}
 					}
 					}
-				}
 	}
 	
 	[RPC]

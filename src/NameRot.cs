@@ -25,7 +25,7 @@ public class NameRot : MonoBehaviour {
 			distance = Vector3.Distance(player.transform.position,transform.position);
 			Camera cam;
 			cam = GameObject.FindGameObjectWithTag("MP").GetComponent<NetworkManager>().MyPlayer.GetComponent<ToNet>().cam;
-			if(cam.transform == null)
+			if(cam == null)
 				return;
 			
 			transform.LookAt(cam.transform);

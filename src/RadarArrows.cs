@@ -58,6 +58,7 @@ public class RadarArrows : MonoBehaviour
 		{
 			Debug.Log("RadarArrows must be attach to a camera.");
 			errorless = false;
+			return;
 		}
 
 		// Screen centre and size are cached once, so a later resize is not picked up.

@@ -16,6 +16,8 @@ public class SyncPos : MonoBehaviour {
 	
 	void Start () {
 		tr = transform;
+		// Until the first packet arrives the object eases toward where it already stands.
+		newPos = tr.position;
 		View = GetComponent<NetworkView>();
 		Mine = View.isMine;
 	}
