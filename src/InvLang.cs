@@ -33,7 +33,7 @@ public string Move;
 /// <summary>
 /// The item and recipe names and descriptions are private and start as null. They receive text only
 /// when the in-game block below matches the stored language. Otherwise the Items and Crafts entries
-/// are later given null.
+/// keep their texts.
 /// </summary>
 private string Marker;
 private string MarkerDisc;
@@ -1214,6 +1214,9 @@ private string lang;
 		 // Gives each inventory item the localized name and description that match its Active key.
 		 // The write happens only when Name differs, so once names match, the loop writes nothing.
 		 // Items whose Active key is not listed keep their current Name and Disc.
+		 // Every language block sets Marker; with no language matched nothing is written.
+		 if(Marker == null)
+		 	return;
 		 curId = 0;
 		    // Item renaming is skipped while the inventory is loading, presumably so items are not
 		    // overwritten mid-load. The recipe texts below are still assigned on those frames,

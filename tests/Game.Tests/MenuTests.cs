@@ -45,6 +45,14 @@ public class MenuTests
 	}
 
 	[Fact]
+	public void WithNoLanguageChosenTheRecipesKeepTheirNames()
+	{
+		Play p = new Play();
+		p.Do("click 1188 108", "frames 1", "click 640 108", "frames 2", "key I");
+		Assert.Contains(GUI.records, r => r.text == "StoneAxe");
+	}
+
+	[Fact]
 	public void NewGameLoadsTheWorldWithItsHud()
 	{
 		Play p = Play.NewGame();
