@@ -111,8 +111,10 @@ public class Loading : MonoBehaviour
 		//не выполняем требования инвентаря
 		inv.loading = true;
 		string path = Application.persistentDataPath+ "/Data/Save/Save.KS";
+		try
+		{
 		//чтения
-		StreamReader reader = new StreamReader(path); 
+		using (StreamReader reader = new StreamReader(path))
 		if(reader!= null)
 		{
 			// The save holds one value per line, read strictly in sequence. The order is:
@@ -482,8 +484,12 @@ public class Loading : MonoBehaviour
 				}
 			}
 		}
-		// The Inventory checks skipped during loading resume only after the whole file has been
-		// applied.
+		}
+		finally
+		{
+		// The Inventory checks skipped during loading resume once the whole file has been
+		// applied, or once reading it has failed.
 		inv.loading = false;
+		}
 	}
 }

@@ -76,6 +76,20 @@ public class PauseTests
 	}
 
 	[Fact]
+	public void LoadGameWithNoSaveStillEmptiesTheSlotOfTheLastMeatEaten()
+	{
+		Play p = new Play();
+		p.Click("English");
+		p.Click("Load game");
+		p.Do("frames 2");
+		Play.Inv.AddMeat(1);
+		p.Do("key I", "click " + Play.Slot(0), "frames 1");
+		p.Click("Eat");
+		p.Do("frames 1");
+		Assert.False(Play.Inv.Items[0].loock);
+	}
+
+	[Fact]
 	public void ThePauseMenuResumesOpensOptionsAndGoesToTheMainMenu()
 	{
 		Play p = Play.NewGame();
