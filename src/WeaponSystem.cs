@@ -689,8 +689,8 @@ public class WeaponSystem : MonoBehaviour
                 }
                 else if (Input.GetMouseButtonDown(0) && item.Active == string.Empty && Timer < LevelTime)
                 {
-                    Anim.timer = LevelTime + anim["AxeAttack"].length;
-                    RC.timer = LevelTime + anim["AxeAttack"].length;
+                    Anim.timer = LevelTime + anim["LegAttack"].length;
+                    RC.timer = LevelTime + anim["LegAttack"].length;
                     anim.CrossFade("LegAttack");
                     Attack("Leg", item.HPDamage);
                 }
@@ -1796,8 +1796,8 @@ public class WeaponSystem : MonoBehaviour
                 }
                 else if (Input.GetMouseButtonDown(0) && item.Active == string.Empty && Timer < LevelTime)
                 {
-                    Anim.timer = LevelTime + anim["AxeAttack"].length;
-                    RC.timer = LevelTime + anim["AxeAttack"].length;
+                    Anim.timer = LevelTime + anim["LegAttack"].length;
+                    RC.timer = LevelTime + anim["LegAttack"].length;
                     View.RPC("anim", RPCMode.AllBuffered, "LegAttack");
                     Attack("Leg", item.HPDamage);
                 }
