@@ -215,7 +215,7 @@ public class Inventory : MonoBehaviour {
 					Oxygen = 100;
 				} else if (Oxygen < 100) {
 					if (GetComponent<Rigidbody> ().velocity.magnitude < RC.walkSpeed + 2) {
-						Oxygen += Time.fixedDeltaTime * 10;
+						Oxygen += Time.deltaTime * 10;
 					}
 				}
 			}
@@ -223,17 +223,17 @@ public class Inventory : MonoBehaviour {
 		if (Oxygen < 0)
 			Oxygen = 0;
 		if (Oxygen == 0) {
-						Heath -= Time.fixedDeltaTime * 5;
+						Heath -= Time.deltaTime * 5;
 				}
 
 		if (Hunger > 0) {
-			Hunger -= Time.fixedDeltaTime / 10;
+			Hunger -= Time.deltaTime / 10;
 		}
 		if (Hunger < 0) {
 			Hunger = 0;
 		}
 		if (Hunger == 0) {
-			Heath -= Time.fixedDeltaTime / 5;
+			Heath -= Time.deltaTime / 5;
 		}
 
 		if (Heath < 0) {
@@ -351,15 +351,15 @@ public class Inventory : MonoBehaviour {
 				curCraft = curForm.Crafts [a];
 				inv1 = "Craft";
 			}
-			if (Input.GetMouseButtonDown (0) && CraftB2.Contains (Mouse) && !crafting) {
+			if (curForm.Crafts.Length > b && Input.GetMouseButtonDown (0) && CraftB2.Contains (Mouse) && !crafting) {
 				curCraft = curForm.Crafts [b];
 				inv1 = "Craft";
 			}
-			if (Input.GetMouseButtonDown (0) && CraftB3.Contains (Mouse) && !crafting) {
+			if (curForm.Crafts.Length > c && Input.GetMouseButtonDown (0) && CraftB3.Contains (Mouse) && !crafting) {
 				curCraft = curForm.Crafts [c];
 				inv1 = "Craft";
 			}
-			if (Input.GetMouseButtonDown (0) && CraftB4.Contains (Mouse) && !crafting) {
+			if (curForm.Crafts.Length > d && Input.GetMouseButtonDown (0) && CraftB4.Contains (Mouse) && !crafting) {
 				curCraft = curForm.Crafts [d];
 				inv1 = "Craft";
 			}
@@ -1186,6 +1186,7 @@ public class Inventory : MonoBehaviour {
 				
 				PlayerPrefs.SetInt("Load",1);
 				Application.LoadLevel("The World");
+				Time.timeScale = 1;
 				
 			}
 
@@ -1213,8 +1214,10 @@ public class Inventory : MonoBehaviour {
 						GUI.DrawTexture (new Rect (Screen.width / 2 - 25, Screen.height / 2 - 25, 50, 50), Aim);
 						if (GUI.Button (new Rect (Screen.width - Screen.width / 15, 0, Screen.width / 15, Screen.width / 15), Pause)) {
 								Menu = "Menu";
+								if (!mp)
+									Time.timeScale = 0;
 						}
-				} else if (Menu == "Inventory" && !mp ||menu == "game") {
+				} else if (Menu == "Inventory" && (!mp ||menu == "game")) {
 						GUI.DrawTexture (new Rect (0, 0, Screen.width, Screen.height), Black);
 						if (inv1 == "Inv") {
 								GUI.Box (Game1, Items [0].Text);
@@ -1706,9 +1709,9 @@ public class Inventory : MonoBehaviour {
 
 										int temp_timer = (int)(timer - Time.timeSinceLevelLoad);
 										int mins = temp_timer / 60;
-										int secs = temp_timer - (60 * mins - 1);
+										int secs = temp_timer - 60 * mins;
 
-										GUI.Box (new Rect (0, Game16.y + Game16.height * 2, Game16.width * 2, Game16.height / 2), "" + (temp_timer / 3600) + "::" + (temp_timer / 60) + "::" + secs);
+										GUI.Box (new Rect (0, Game16.y + Game16.height * 2, Game16.width * 2, Game16.height / 2), "" + (temp_timer / 3600) + "::" + (mins % 60) + "::" + secs);
 										GUI.DrawTexture (new Rect (0, Game16.y + Game16.height * 2, 2 * Game16.width / curCraft.Made * temp_timer, Game16.height / 2), Gray);
 								}
 						} else if (inv2 == "Item") {
@@ -1941,6 +1944,7 @@ public class Inventory : MonoBehaviour {
 												Items [i].howmany = 0;
 										} else if (NeedMe1 <= Items [i].howmany) {
 												Items [i].howmany -= NeedMe1;
+												NeedMe1 = 0;
 												if (Items [i].howmany == 0) {
 														Items [i].howmany = 0;
 												}
@@ -1951,6 +1955,7 @@ public class Inventory : MonoBehaviour {
 												Items [i].howmany = 0;
 										} else if (NeedMe2 <= Items [i].howmany) {
 												Items [i].howmany -= NeedMe2;
+												NeedMe2 = 0;
 												if (Items [i].howmany == 0) {
 														Items [i].howmany = 0;
 												}
@@ -1961,6 +1966,7 @@ public class Inventory : MonoBehaviour {
 												Items [i].howmany = 0;
 										} else if (NeedMe3 <= Items [i].howmany) {
 												Items [i].howmany -= NeedMe3;
+												NeedMe3 = 0;
 												if (Items [i].howmany == 0) {
 														Items [i].howmany = 0;
 												}
@@ -1971,6 +1977,7 @@ public class Inventory : MonoBehaviour {
 												Items [i].howmany = 0;
 										} else if (NeedMe4 <= Items [i].howmany) {
 												Items [i].howmany -= NeedMe4;
+												NeedMe4 = 0;
 												if (Items [i].howmany == 0) {
 														Items [i].howmany = 0;
 												}

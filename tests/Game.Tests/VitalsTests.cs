@@ -13,6 +13,8 @@ public class VitalsTests
 		Play.Inv.Hunger = 0;
 		p.Do("wait 5");
 		Assert.InRange(Play.Inv.Heath, 98.9f, 99.1f);
+		p.Do("click 1237 42", "wait 10");
+		Assert.InRange(Play.Inv.Heath, 98.9f, 99.1f);
 	}
 
 	[Fact]

@@ -41,6 +41,20 @@ public class WorldTests
 	}
 
 	[Fact]
+	public void CraftingFromTwoStacksTakesOnlyWhatTheRecipeNeeds()
+	{
+		Play p = Play.NewGame();
+		Play.Inv.AddStone(1);
+		Play.Inv.AddWood(3);
+		p.Do("key I", "click " + Play.Slot(0), "frames 1");
+		p.Click("Drop");
+		Play.Inv.AddWood(2);
+		p.Do("click 108 54", "frames 1", "click 185 648", "frames 1", "click 222 567");
+		p.Click("Craft");
+		Assert.Equal(3, Count("Wood"));
+	}
+
+	[Fact]
 	public void CraftingWithoutEnoughResourcesDoesNothing()
 	{
 		Play p = Play.NewGame();
@@ -77,6 +91,7 @@ public class WorldTests
 		Assert.True(p.Shows("Box 102 207 240 72 Basic Fire"));
 		p.Do("click 338 54", "frames 1");
 		Assert.True(p.Shows("AxeHeadImg"));
+		Assert.DoesNotContain("Exception", p.Do("click 222 567", "frames 1"));
 	}
 }
 
