@@ -1153,6 +1153,9 @@ public class Inventory : MonoBehaviour {
 			}
 		} else if (Input.GetKeyDown (KeyCode.I)) {
 			Menu = "Game";
+			// The key also leaves the pause menu, so time runs again.
+			if (!mp)
+				Time.timeScale = 1;
 					curId = 0;
 				}
 	}

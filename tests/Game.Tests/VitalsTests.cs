@@ -15,6 +15,8 @@ public class VitalsTests
 		Assert.InRange(Play.Inv.Heath, 98.9f, 99.1f);
 		p.Do("click 1237 42", "wait 10");
 		Assert.InRange(Play.Inv.Heath, 98.9f, 99.1f);
+		p.Do("key I", "wait 5");
+		Assert.InRange(Play.Inv.Heath, 97.9f, 98.1f);
 	}
 
 	[Fact]
