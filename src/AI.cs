@@ -82,7 +82,7 @@ public class AI : MonoBehaviour {
 	
 	void Start ()
 	{
-		// Update compares squared distances, so the ranges are squared once here.
+		// Update compares squared distances, so the attack, chase and give-up ranges are squared once here.
 		attackRange = attackRange * attackRange;
 		chaseRange = chaseRange * chaseRange;
 		giveUpRange = giveUpRange * giveUpRange;
