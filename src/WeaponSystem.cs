@@ -243,7 +243,7 @@ public class WeaponSystem : MonoBehaviour
                     doing = string.Empty;
                     ItemGet = false;
                 }
-                else if (!getitem && true)
+                else if (!getitem)
                 {
                     doing = string.Empty;
                     ItemGet = false;
@@ -641,49 +641,49 @@ public class WeaponSystem : MonoBehaviour
                     // Anim.timer and RC.timer are set to the end of the clip. Those components can
                     // use them to hold their own state until the swing finishes.
                     Anim.timer = LevelTime + anim["AxeAttack"].length;
-                    RC.timer = LevelTime + anim["AxeAttack"].length; ;
+                    RC.timer = LevelTime + anim["AxeAttack"].length;
                     anim.CrossFade("AxeAttack");
                     Attack("Axe", item.HPDamage);
                 }
                 else if (Input.GetMouseButtonDown(0) && item.Active == "IronAxe" && Timer < LevelTime)
                 {
                     Anim.timer = LevelTime + anim["AxeAttack"].length;
-                    RC.timer = LevelTime + anim["AxeAttack"].length; ;
+                    RC.timer = LevelTime + anim["AxeAttack"].length;
                     anim.CrossFade("AxeAttack");
                     Attack("Axe", item.HPDamage);
                 }
                 if (Input.GetMouseButtonDown(0) && item.Active == "StonePick" && Timer < LevelTime)
                 {
                     Anim.timer = LevelTime + anim["AxeAttack"].length;
-                    RC.timer = LevelTime + anim["AxeAttack"].length; ;
+                    RC.timer = LevelTime + anim["AxeAttack"].length;
                     anim.CrossFade("AxeAttack");
                     Attack("Pick", item.HPDamage);
                 }
                 else if (Input.GetMouseButtonDown(0) && item.Active == "IronPick" && Timer < LevelTime)
                 {
                     Anim.timer = LevelTime + anim["AxeAttack"].length;
-                    RC.timer = LevelTime + anim["AxeAttack"].length; ;
+                    RC.timer = LevelTime + anim["AxeAttack"].length;
                     anim.CrossFade("AxeAttack");
                     Attack("Pick", item.HPDamage);
                 }
                 if (Input.GetMouseButtonDown(0) && item.Active == "StoneHummer" && Timer < LevelTime)
                 {
                     Anim.timer = LevelTime + anim["AxeAttack"].length;
-                    RC.timer = LevelTime + anim["AxeAttack"].length; ;
+                    RC.timer = LevelTime + anim["AxeAttack"].length;
                     anim.CrossFade("AxeAttack");
                     Attack("Hummer", item.HPDamage);
                 }
                 else if (Input.GetMouseButtonDown(0) && item.Active == "IronHummer" && Timer < LevelTime)
                 {
                     Anim.timer = LevelTime + anim["AxeAttack"].length;
-                    RC.timer = LevelTime + anim["AxeAttack"].length; ;
+                    RC.timer = LevelTime + anim["AxeAttack"].length;
                     anim.CrossFade("AxeAttack");
                     Attack("Hummer", item.HPDamage);
                 }
                 else if (Input.GetMouseButtonDown(0) && item.Active == "Torch" && Timer < LevelTime)
                 {
                     Anim.timer = LevelTime + anim["AxeAttack"].length;
-                    RC.timer = LevelTime + anim["AxeAttack"].length; ;
+                    RC.timer = LevelTime + anim["AxeAttack"].length;
                     anim.CrossFade("AxeAttack");
                     Attack("Hummer", item.HPDamage);
                 }
@@ -1070,56 +1070,56 @@ public class WeaponSystem : MonoBehaviour
                     else if (AttackEB.buttonState == EasyButton.ButtonState.Press && item.Active == "StoneAxe" && Timer < LevelTime)
                     {
                         Anim.timer = LevelTime + anim["AxeAttack"].length;
-                        RC.timer = LevelTime + anim["AxeAttack"].length; ;
+                        RC.timer = LevelTime + anim["AxeAttack"].length;
                         anim.CrossFade("AxeAttack");
                         Attack("Axe", item.HPDamage);
                     }
                     else if (AttackEB.buttonState == EasyButton.ButtonState.Press && item.Active == "IronAxe" && Timer < LevelTime)
                     {
                         Anim.timer = LevelTime + anim["AxeAttack"].length;
-                        RC.timer = LevelTime + anim["AxeAttack"].length; ;
+                        RC.timer = LevelTime + anim["AxeAttack"].length;
                         anim.CrossFade("AxeAttack");
                         Attack("Axe", item.HPDamage);
                     }
                     if (AttackEB.buttonState == EasyButton.ButtonState.Press && item.Active == "StonePick" && Timer < LevelTime)
                     {
                         Anim.timer = LevelTime + anim["AxeAttack"].length;
-                        RC.timer = LevelTime + anim["AxeAttack"].length; ;
+                        RC.timer = LevelTime + anim["AxeAttack"].length;
                         anim.CrossFade("AxeAttack");
                         Attack("Pick", item.HPDamage);
                     }
                     else if (AttackEB.buttonState == EasyButton.ButtonState.Press && item.Active == "IronPick" && Timer < LevelTime)
                     {
                         Anim.timer = LevelTime + anim["AxeAttack"].length;
-                        RC.timer = LevelTime + anim["AxeAttack"].length; ;
+                        RC.timer = LevelTime + anim["AxeAttack"].length;
                         anim.CrossFade("AxeAttack");
                         Attack("Pick", item.HPDamage);
                     }
                     if (AttackEB.buttonState == EasyButton.ButtonState.Press && item.Active == "StoneHummer" && Timer < LevelTime)
                     {
                         Anim.timer = LevelTime + anim["AxeAttack"].length;
-                        RC.timer = LevelTime + anim["AxeAttack"].length; ;
+                        RC.timer = LevelTime + anim["AxeAttack"].length;
                         anim.CrossFade("AxeAttack");
                         Attack("Hummer", item.HPDamage);
                     }
                     else if (AttackEB.buttonState == EasyButton.ButtonState.Press && item.Active == "IronHummer" && Timer < LevelTime)
                     {
                         Anim.timer = LevelTime + anim["AxeAttack"].length;
-                        RC.timer = LevelTime + anim["AxeAttack"].length; ;
+                        RC.timer = LevelTime + anim["AxeAttack"].length;
                         anim.CrossFade("AxeAttack");
                         Attack("Hummer", item.HPDamage);
                     }
                     else if (AttackEB.buttonState == EasyButton.ButtonState.Press && item.Active == "Torch" && Timer < LevelTime)
                     {
                         Anim.timer = LevelTime + anim["AxeAttack"].length;
-                        RC.timer = LevelTime + anim["AxeAttack"].length; ;
+                        RC.timer = LevelTime + anim["AxeAttack"].length;
                         anim.CrossFade("AxeAttack");
                         Attack("Hummer", item.HPDamage);
                     }
                     else if (AttackEB.buttonState == EasyButton.ButtonState.Press && item.Active == string.Empty && Timer < LevelTime && doing == string.Empty)
                     {
                         Anim.timer = LevelTime + anim["LegAttack"].length;
-                        RC.timer = LevelTime + anim["LegAttack"].length; ;
+                        RC.timer = LevelTime + anim["LegAttack"].length;
                         anim.CrossFade("LegAttack");
                         Attack("Leg", item.HPDamage);
                     }
@@ -1357,7 +1357,7 @@ public class WeaponSystem : MonoBehaviour
                 doing = string.Empty;
                 ItemGet = false;
             }
-            else if (!getitem && true)
+            else if (!getitem)
             {
                 doing = string.Empty;
                 ItemGet = false;
@@ -1746,7 +1746,7 @@ public class WeaponSystem : MonoBehaviour
                 if (Input.GetMouseButtonDown(0) && item.Active == "StoneAxe" && Timer < LevelTime)
                 {
                     Anim.timer = LevelTime + anim["AxeAttack"].length;
-                    RC.timer = LevelTime + anim["AxeAttack"].length; ;
+                    RC.timer = LevelTime + anim["AxeAttack"].length;
                     // The swing animation is played on every peer through the anim RPC, buffered,
                     // rather than by a local CrossFade.
                     View.RPC("anim", RPCMode.AllBuffered, "AxeAttack");
@@ -1755,42 +1755,42 @@ public class WeaponSystem : MonoBehaviour
                 else if (Input.GetMouseButtonDown(0) && item.Active == "IronAxe" && Timer < LevelTime)
                 {
                     Anim.timer = LevelTime + anim["AxeAttack"].length;
-                    RC.timer = LevelTime + anim["AxeAttack"].length; ;
+                    RC.timer = LevelTime + anim["AxeAttack"].length;
                     View.RPC("anim", RPCMode.AllBuffered, "AxeAttack");
                     Attack("Axe", item.HPDamage);
                 }
                 if (Input.GetMouseButtonDown(0) && item.Active == "StonePick" && Timer < LevelTime)
                 {
                     Anim.timer = LevelTime + anim["AxeAttack"].length;
-                    RC.timer = LevelTime + anim["AxeAttack"].length; ;
+                    RC.timer = LevelTime + anim["AxeAttack"].length;
                     View.RPC("anim", RPCMode.AllBuffered, "AxeAttack");
                     Attack("Pick", item.HPDamage);
                 }
                 else if (Input.GetMouseButtonDown(0) && item.Active == "IronPick" && Timer < LevelTime)
                 {
                     Anim.timer = LevelTime + anim["AxeAttack"].length;
-                    RC.timer = LevelTime + anim["AxeAttack"].length; ;
+                    RC.timer = LevelTime + anim["AxeAttack"].length;
                     View.RPC("anim", RPCMode.AllBuffered, "AxeAttack");
                     Attack("Pick", item.HPDamage);
                 }
                 if (Input.GetMouseButtonDown(0) && item.Active == "StoneHummer" && Timer < LevelTime)
                 {
                     Anim.timer = LevelTime + anim["AxeAttack"].length;
-                    RC.timer = LevelTime + anim["AxeAttack"].length; ;
+                    RC.timer = LevelTime + anim["AxeAttack"].length;
                     View.RPC("anim", RPCMode.AllBuffered, "AxeAttack");
                     Attack("Hummer", item.HPDamage);
                 }
                 else if (Input.GetMouseButtonDown(0) && item.Active == "IronHummer" && Timer < LevelTime)
                 {
                     Anim.timer = LevelTime + anim["AxeAttack"].length;
-                    RC.timer = LevelTime + anim["AxeAttack"].length; ;
+                    RC.timer = LevelTime + anim["AxeAttack"].length;
                     View.RPC("anim", RPCMode.AllBuffered, "AxeAttack");
                     Attack("Hummer", item.HPDamage);
                 }
                 else if (Input.GetMouseButtonDown(0) && item.Active == "Torch" && Timer < LevelTime)
                 {
                     Anim.timer = LevelTime + anim["AxeAttack"].length;
-                    RC.timer = LevelTime + anim["AxeAttack"].length; ;
+                    RC.timer = LevelTime + anim["AxeAttack"].length;
                     View.RPC("anim", RPCMode.AllBuffered, "AxeAttack");
                     Attack("Hummer", item.HPDamage);
                 }
@@ -2207,56 +2207,56 @@ public class WeaponSystem : MonoBehaviour
                 else if (AttackEB.buttonState == EasyButton.ButtonState.Press && item.Active == "StoneAxe" && Timer < LevelTime)
                 {
                     Anim.timer = LevelTime + anim["AxeAttack"].length;
-                    RC.timer = LevelTime + anim["AxeAttack"].length; ;
+                    RC.timer = LevelTime + anim["AxeAttack"].length;
                     View.RPC("anim", RPCMode.AllBuffered, "AxeAttack");
                     Attack("Axe", item.HPDamage);
                 }
                 else if (AttackEB.buttonState == EasyButton.ButtonState.Press && item.Active == "IronAxe" && Timer < LevelTime)
                 {
                     Anim.timer = LevelTime + anim["AxeAttack"].length;
-                    RC.timer = LevelTime + anim["AxeAttack"].length; ;
+                    RC.timer = LevelTime + anim["AxeAttack"].length;
                     View.RPC("anim", RPCMode.AllBuffered, "AxeAttack");
                     Attack("Axe", item.HPDamage);
                 }
                 if (AttackEB.buttonState == EasyButton.ButtonState.Press && item.Active == "StonePick" && Timer < LevelTime)
                 {
                     Anim.timer = LevelTime + anim["AxeAttack"].length;
-                    RC.timer = LevelTime + anim["AxeAttack"].length; ;
+                    RC.timer = LevelTime + anim["AxeAttack"].length;
                     View.RPC("anim", RPCMode.AllBuffered, "AxeAttack");
                     Attack("Pick", item.HPDamage);
                 }
                 else if (AttackEB.buttonState == EasyButton.ButtonState.Press && item.Active == "IronPick" && Timer < LevelTime)
                 {
                     Anim.timer = LevelTime + anim["AxeAttack"].length;
-                    RC.timer = LevelTime + anim["AxeAttack"].length; ;
+                    RC.timer = LevelTime + anim["AxeAttack"].length;
                     View.RPC("anim", RPCMode.AllBuffered, "AxeAttack");
                     Attack("Pick", item.HPDamage);
                 }
                 if (AttackEB.buttonState == EasyButton.ButtonState.Press && item.Active == "StoneHummer" && Timer < LevelTime)
                 {
                     Anim.timer = LevelTime + anim["AxeAttack"].length;
-                    RC.timer = LevelTime + anim["AxeAttack"].length; ;
+                    RC.timer = LevelTime + anim["AxeAttack"].length;
                     View.RPC("anim", RPCMode.AllBuffered, "AxeAttack");
                     Attack("Hummer", item.HPDamage);
                 }
                 else if (AttackEB.buttonState == EasyButton.ButtonState.Press && item.Active == "IronHummer" && Timer < LevelTime)
                 {
                     Anim.timer = LevelTime + anim["AxeAttack"].length;
-                    RC.timer = LevelTime + anim["AxeAttack"].length; ;
+                    RC.timer = LevelTime + anim["AxeAttack"].length;
                     View.RPC("anim", RPCMode.AllBuffered, "AxeAttack");
                     Attack("Hummer", item.HPDamage);
                 }
                 else if (AttackEB.buttonState == EasyButton.ButtonState.Press && item.Active == "Torch" && Timer < LevelTime)
                 {
                     Anim.timer = LevelTime + anim["AxeAttack"].length;
-                    RC.timer = LevelTime + anim["AxeAttack"].length; ;
+                    RC.timer = LevelTime + anim["AxeAttack"].length;
                     View.RPC("anim", RPCMode.AllBuffered, "AxeAttack");
                     Attack("Hummer", item.HPDamage);
                 }
                 else if (AttackEB.buttonState == EasyButton.ButtonState.Press && item.Active == string.Empty && Timer < LevelTime && doing == string.Empty)
                 {
                     Anim.timer = LevelTime + anim["LegAttack"].length;
-                    RC.timer = LevelTime + anim["LegAttack"].length; ;
+                    RC.timer = LevelTime + anim["LegAttack"].length;
                     View.RPC("anim", RPCMode.AllBuffered, "LegAttack");
                     Attack("Leg", item.HPDamage);
                 }
