@@ -2385,10 +2385,10 @@ public class WeaponSystem : MonoBehaviour
                     {
                         // Wood gained per hit is 0 to 2, and the same amount is taken from the
                         // tree's Log.
-                        int ii = Random.Range(0, 3);
+                        int amount = Random.Range(0, 3);
                         if (!mp)
                         {
-                            tree.Log -= ii;
+                            tree.Log -= amount;
                             Instantiate(WoodP, contact, rotation);
                         }
                         else
@@ -2396,10 +2396,10 @@ public class WeaponSystem : MonoBehaviour
                             // In a network game the tree's own NetworkView applies the decrement
                             // on every peer, buffered for late joiners. The local tree field is
                             // not changed directly here.
-                            tree.GetComponent<NetworkView>().RPC("MinusLog",RPCMode.AllBuffered,ii);
+                            tree.GetComponent<NetworkView>().RPC("MinusLog",RPCMode.AllBuffered,amount);
                             Network.Instantiate(WoodP, contact, rotation,0);
                         }
-                        inv.AddWood(ii);
+                        inv.AddWood(amount);
                     }
                     // Each tool hit on a tree wears the selected slot by 2, whether or not wood
                     // was gained.
@@ -2443,51 +2443,51 @@ public class WeaponSystem : MonoBehaviour
                     {
                         // Random.Range(0, 3) with ints yields 0, 1 or 2. A swing can therefore
                         // succeed and still add nothing.
-                        int ii = Random.Range(0, 3);
+                        int amount = Random.Range(0, 3);
                         if (!mp)
                         {
                             Instantiate(StoneP, contact, rotation);
-                            stone.StoneHave -= ii;
+                            stone.StoneHave -= amount;
                         }
                         else
                         {
-                            // MinusOre takes (stone, coal, iron) amounts, so the position of ii
+                            // MinusOre takes (stone, coal, iron) amounts, so the position of amount
                             // picks the resource. AllBuffered replays it to players who join
                             // later.
-                            stone.GetComponent<NetworkView>().RPC("MinusOre",RPCMode.AllBuffered,ii,0,0);
+                            stone.GetComponent<NetworkView>().RPC("MinusOre",RPCMode.AllBuffered,amount,0,0);
                             Network.Instantiate(StoneP, contact, rotation,0);
                         }
-                        inv.AddStone(ii);
+                        inv.AddStone(amount);
                     }
                     else if (i > 34 && i < 75)
                     {
-                        int ii = Random.Range(0, 3);
+                        int amount = Random.Range(0, 3);
                         if (!mp)
                         {
                             Instantiate(StoneP, contact, rotation);
-                            stone.CoalHave -= ii;
+                            stone.CoalHave -= amount;
                         }
                         else
                         {
-                            stone.GetComponent<NetworkView>().RPC("MinusOre",RPCMode.AllBuffered,0,ii,0);
+                            stone.GetComponent<NetworkView>().RPC("MinusOre",RPCMode.AllBuffered,0,amount,0);
                             Network.Instantiate(StoneP, contact, rotation,0);
                         }
-                        inv.AddCoal(ii);
+                        inv.AddCoal(amount);
                     }
                     else if (i > 74)
                     {
-                        int ii = Random.Range(0, 3);
+                        int amount = Random.Range(0, 3);
                         if (!mp)
                         {
-                            stone.IronHave -= ii;
+                            stone.IronHave -= amount;
                             Instantiate(StoneP, contact, rotation);
                         }
                         else
                         {
-                            stone.GetComponent<NetworkView>().RPC("MinusOre",RPCMode.AllBuffered,0,0,ii);
+                            stone.GetComponent<NetworkView>().RPC("MinusOre",RPCMode.AllBuffered,0,0,amount);
                             Network.Instantiate(StoneP, contact, rotation,0);
                         }
-                        inv.AddIron(ii);
+                        inv.AddIron(amount);
                     }
                     inv.Items[inv.InvNum - 1].Damage -= 2f;
                 }
