@@ -96,7 +96,6 @@ public class MouseOrbit : MonoBehaviour
 				
 				fingerdist = gesture.twoFingerDistance;
 				pos = gesture.position;
-				fingerdist = gesture.twoFingerDistance;
 			}	
 		}
 	}
@@ -130,10 +129,6 @@ public class MouseOrbit : MonoBehaviour
 				pos2 = gesture.position; // получаем позицию
 			}
 			NewPos = gesture.position; // получаем позицию
-		}else
-		{
-			NewPos = NewPos; 
-			pos2 = pos2;
 		}
 	}
 	
