@@ -1206,7 +1206,7 @@ public class Inventory : MonoBehaviour {
 			} else if (Menu == "options" && !mp) {
 
 						GUI.Box (new Rect (0, 0, Screen.width, Screen.height), Black);
-						if (GUI.Button (new Rect (s7.x, s7.y, s7.width, s7.height), IL.close)) {
+						if (GUI.Button (s7, IL.close)) {
 								Menu = "Menu";
 						}
 				}

@@ -750,10 +750,9 @@ public class NetworkManager : MonoBehaviour
     void OnGUI()
     {
         GUI.skin = Game;
-        int font;
         // Font size scales with screen width. For example, 1920 / 120 = 16, and 16 * 2.6 gives 41
         // after truncation. The integer division happens first.
-        font = (int)((Screen.width / 120) * 2.6f);
+        int font = (int)((Screen.width / 120) * 2.6f);
         Game.button.fontSize = font;
         Game.label.fontSize = font;
         Game.box.fontSize = font;
@@ -807,7 +806,7 @@ public class NetworkManager : MonoBehaviour
             {
                 
                 GUI.Box(new Rect(0, 0, Screen.width, Screen.height), black);
-                if (GUI.Button(new Rect(s7.x, s7.y, s7.width, s7.height), close))
+                if (GUI.Button(s7, close))
                 {
                     menu = "menu";
                 }
@@ -1039,7 +1038,7 @@ public class NetworkManager : MonoBehaviour
 
                 // Server password
                 GUI.Label(new Rect(List.width * 3, List.y * 2, List.width, List.height), servpass);
-                password = GUI.PasswordField(new Rect(List.width * 4, List.y * 2, List.width, List.height), password, "*"[0], 8);
+                password = GUI.PasswordField(new Rect(List.width * 4, List.y * 2, List.width, List.height), password, '*', 8);
 
                 // dedicated
                 dedicated = GUI.Toggle(new Rect(List.width, 0, List.width, List.height), dedicated, dedicaded);
