@@ -307,8 +307,8 @@ public class Loading : MonoBehaviour
 					pos[2] = Convert.ToSingle(reader.ReadLine());
 					Vector3 vec = new Vector3(pos[0],pos[1],pos[2]);
 					
-					GameObject stolll =  (GameObject) Instantiate(Stool,vec,rot);
-					stolll.transform.rotation= rot;
+					GameObject placed =  (GameObject) Instantiate(Stool,vec,rot);
+					placed.transform.rotation= rot;
 				}
 				//table
 				for (int i = 0; i < Objects[1]; i++)
@@ -324,8 +324,8 @@ public class Loading : MonoBehaviour
 					pos[2] = Convert.ToSingle(reader.ReadLine());
 					Vector3 vec = new Vector3(pos[0],pos[1],pos[2]);
 					
-					GameObject stolll =  (GameObject) Instantiate(Table,vec,rot);
-					stolll.transform.rotation= rot;
+					GameObject placed =  (GameObject) Instantiate(Table,vec,rot);
+					placed.transform.rotation= rot;
 				}
 				//Trap1
 				for (int i = 0; i < Objects[2]; i++)
@@ -341,8 +341,8 @@ public class Loading : MonoBehaviour
 					pos[2] = Convert.ToSingle(reader.ReadLine());
 					Vector3 vec = new Vector3(pos[0],pos[1],pos[2]);
 					
-					GameObject stolll =  (GameObject) Instantiate(Trap1,vec,rot);
-					stolll.transform.rotation= rot;
+					GameObject placed =  (GameObject) Instantiate(Trap1,vec,rot);
+					placed.transform.rotation= rot;
 				}
 				//Wall1
 				for (int i = 0; i < Objects[3]; i++)
@@ -358,8 +358,8 @@ public class Loading : MonoBehaviour
 					pos[2] = Convert.ToSingle(reader.ReadLine());
 					Vector3 vec = new Vector3(pos[0],pos[1],pos[2]);
 					
-					GameObject stolll =  (GameObject) Instantiate(Wall1,vec,rot);
-					stolll.transform.rotation= rot;
+					GameObject placed =  (GameObject) Instantiate(Wall1,vec,rot);
+					placed.transform.rotation= rot;
 				}
 				//Wall2
 				for (int i = 0; i < Objects[4]; i++)
@@ -375,8 +375,8 @@ public class Loading : MonoBehaviour
 					pos[2] = Convert.ToSingle(reader.ReadLine());
 					Vector3 vec = new Vector3(pos[0],pos[1],pos[2]);
 					
-					GameObject stolll =  (GameObject) Instantiate(Wall2,vec,rot);
-					stolll.transform.rotation= rot;
+					GameObject placed =  (GameObject) Instantiate(Wall2,vec,rot);
+					placed.transform.rotation= rot;
 				}
 				//BasicFire
 				for (int i = 0; i < Objects[5]; i++)
@@ -392,8 +392,8 @@ public class Loading : MonoBehaviour
 					pos[2] = Convert.ToSingle(reader.ReadLine());
 					Vector3 vec = new Vector3(pos[0],pos[1],pos[2]);
 					
-					GameObject stolll =  (GameObject) Instantiate(BasicFire,vec,rot);
-					stolll.transform.rotation= rot;
+					GameObject placed =  (GameObject) Instantiate(BasicFire,vec,rot);
+					placed.transform.rotation= rot;
 				}
 				//Bench
 				for (int i = 0; i < Objects[6]; i++)
@@ -409,8 +409,8 @@ public class Loading : MonoBehaviour
 					pos[2] = Convert.ToSingle(reader.ReadLine());
 					Vector3 vec = new Vector3(pos[0],pos[1],pos[2]);
 					
-					GameObject stolll =  (GameObject) Instantiate(Bench,vec,rot);
-					stolll.transform.rotation= rot;
+					GameObject placed =  (GameObject) Instantiate(Bench,vec,rot);
+					placed.transform.rotation= rot;
 				}
 				//StoneWall
 				for (int i = 0; i < Objects[7]; i++)
@@ -426,8 +426,8 @@ public class Loading : MonoBehaviour
 					pos[2] = Convert.ToSingle(reader.ReadLine());
 					Vector3 vec = new Vector3(pos[0],pos[1],pos[2]);
 					
-					GameObject stolll =  (GameObject) Instantiate(StoneWall,vec,rot);
-					stolll.transform.rotation= rot;
+					GameObject placed =  (GameObject) Instantiate(StoneWall,vec,rot);
+					placed.transform.rotation= rot;
 				}
 				//Roof
 				for (int i = 0; i < Objects[8]; i++)
@@ -443,8 +443,8 @@ public class Loading : MonoBehaviour
 					pos[2] = Convert.ToSingle(reader.ReadLine());
 					Vector3 vec = new Vector3(pos[0],pos[1],pos[2]);
 					
-					GameObject stolll =  (GameObject) Instantiate(Roof,vec,rot);
-					stolll.transform.rotation= rot;
+					GameObject placed =  (GameObject) Instantiate(Roof,vec,rot);
+					placed.transform.rotation= rot;
 				}
 				//Shack
 				for (int i = 0; i < Objects[9]; i++)
@@ -460,8 +460,8 @@ public class Loading : MonoBehaviour
 					pos[2] = Convert.ToSingle(reader.ReadLine());
 					Vector3 vec = new Vector3(pos[0],pos[1],pos[2]);
 					
-					GameObject stolll =  (GameObject) Instantiate(Shack,vec,rot);
-					stolll.transform.rotation= rot;
+					GameObject placed =  (GameObject) Instantiate(Shack,vec,rot);
+					placed.transform.rotation= rot;
 				}
 				
 				//Детонирующия Стрела	
@@ -479,8 +479,8 @@ public class Loading : MonoBehaviour
 					pos[2] = Convert.ToSingle(reader.ReadLine());
 					Vector3 vec = new Vector3(pos[0],pos[1],pos[2]);
 					
-					GameObject stolll =  (GameObject) Instantiate(BArrow,vec,rot);
-					stolll.transform.rotation= rot;
+					GameObject placed =  (GameObject) Instantiate(BArrow,vec,rot);
+					placed.transform.rotation= rot;
 				}
 			}
 		}
