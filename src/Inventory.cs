@@ -1721,12 +1721,12 @@ public class Inventory : MonoBehaviour {
 
 								GUI.DrawTexture (new Rect (Game15.width / 1.5f, Game25.y, Game25.width * 2, Game25.height * 2), curItem2.Text);
 								if (curItem2.canGetDamage) {
-								float Heat = Game25.height * 2;
-								float SeHeat=Heat/20;
+								float Height = Game25.height * 2;
+								float Step=Height/20;
 								float Width=Game25.width*2;
 										
-										GUI.DrawTexture (new Rect (Game15.width / 1.5f, Game25.y+SeHeat*20, Width, SeHeat*3), Red);
-										GUI.DrawTexture (new Rect (Game15.width / 1.5f, Game25.y+SeHeat*20, Width / 100 * curItem2.Damage, SeHeat*3), Green);
+										GUI.DrawTexture (new Rect (Game15.width / 1.5f, Game25.y+Step*20, Width, Step*3), Red);
+										GUI.DrawTexture (new Rect (Game15.width / 1.5f, Game25.y+Step*20, Width / 100 * curItem2.Damage, Step*3), Green);
 								}
 								GUI.Label (new Rect (Game15.width / 1.5f, Game15.y, Game15.width * 2, Game15.height / 1.5f), "" + curItem2.Name + ".");
 								if (curItem2.canhowmany) {
