@@ -179,8 +179,8 @@ public class Chat : MonoBehaviour
 	}
 	
 	[RPC]
-	void Server(string Sendmassange)
+	void Server(string message)
 	{
-		communication = Sendmassange + "\n\n" + communication;
+		communication = message + "\n\n" + communication;
 	}
 }
