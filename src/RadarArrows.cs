@@ -35,15 +35,14 @@ public class RadarArrows : MonoBehaviour
 	{
 		GetObjects();
 
-		Camera gcam = gameObject.GetComponent<Camera>();
 		// Destroy takes effect at the end of the frame, so the rest of Start still runs on a
 		// remote copy.
 		if(GameObject.FindGameObjectWithTag("MP") != null && GetComponentInParent<ToNet>().Player.isMine == false) {
 			Destroy(this);
 		}
-		if (gameObject.GetComponent<Camera>())
+		cam = gameObject.GetComponent<Camera>();
+		if (cam)
 		{
-			cam = gcam;
 			if (arrow != null)
 			{
 				errorless = true;
