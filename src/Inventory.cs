@@ -1948,9 +1948,6 @@ public class Inventory : MonoBehaviour {
 										} else if (NeedMe1 <= Items [i].howmany) {
 												Items [i].howmany -= NeedMe1;
 												NeedMe1 = 0;
-												if (Items [i].howmany == 0) {
-														Items [i].howmany = 0;
-												}
 										}
 								} else if (Items [i].Type == (curCraft.Need2)) {
 										if (NeedMe2 > Items [i].howmany) {
@@ -1959,9 +1956,6 @@ public class Inventory : MonoBehaviour {
 										} else if (NeedMe2 <= Items [i].howmany) {
 												Items [i].howmany -= NeedMe2;
 												NeedMe2 = 0;
-												if (Items [i].howmany == 0) {
-														Items [i].howmany = 0;
-												}
 										}
 								} else if (Items [i].Type == curCraft.Need3) {
 										if (NeedMe3 > Items [i].howmany) {
@@ -1970,9 +1964,6 @@ public class Inventory : MonoBehaviour {
 										} else if (NeedMe3 <= Items [i].howmany) {
 												Items [i].howmany -= NeedMe3;
 												NeedMe3 = 0;
-												if (Items [i].howmany == 0) {
-														Items [i].howmany = 0;
-												}
 										}
 								} else if (Items [i].Type == curCraft.Need4) {
 										if (NeedMe4 > Items [i].howmany) {
@@ -1981,9 +1972,6 @@ public class Inventory : MonoBehaviour {
 										} else if (NeedMe4 <= Items [i].howmany) {
 												Items [i].howmany -= NeedMe4;
 												NeedMe4 = 0;
-												if (Items [i].howmany == 0) {
-														Items [i].howmany = 0;
-												}
 										}
 								}
 						}
