@@ -417,6 +417,9 @@ public class Inventory : MonoBehaviour {
 			if (inv1 == "Inv" && inv2 == "Craft") {
 				curId = 0;
 				Menu = "Game";
+				// The area also covers the pause screens' right side, so time runs again.
+				if (!mp)
+					Time.timeScale = 1;
 			} else {
 					curId = 0;
 			}

@@ -109,6 +109,17 @@ public class PauseTests
 	}
 
 	[Fact]
+	public void CloseInThePauseOptionsOverTheBackpackBackAreaLetsTheGameRunAgain()
+	{
+		Play p = Play.NewGame();
+		p.Do("click 1237 42", "frames 1");
+		p.Click("Options");
+		p.Do("click 1183 108", "frames 1", "wait 1", "hold W 0.4");
+		Assert.Equal("Game", Play.Inv.Menu);
+		Assert.InRange(Play.Inv.transform.position.z, 1.9f, 2.1f);
+	}
+
+	[Fact]
 	public void ExitInThePauseMenuEndsTheGame()
 	{
 		Play p = Play.NewGame();
